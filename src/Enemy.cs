@@ -42,6 +42,26 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
+    /// A tap counts a click and fires the first idle gun shot at this enemy; its damage lands when
+    /// the shot arrives.
+    /// </summary>
+    void OnClick()
+    {
+        Game_Statistic.Stat_Value_Click++;
+        GS.Stat_Clicks.text = string.Format(Localization.Get("stat_click"), string.Format("{0:#,###0}", Game_Statistic.Stat_Value_Click));
+        foreach (LaserShot gun in GS.GunShots)
+        {
+            if (!gun.shot)
+            {
+                gun.Target = transform.position;
+                gun.shot = true;
+                gun.GetComponent<TrailRenderer>().enabled = true;
+                break;
+            }
+        }
+    }
+
+    /// <summary>
     /// Reloads stats for the current location and sets the reward. The treasure flag is ignored
     /// while the boss timer is active.
     /// </summary>

@@ -96,6 +96,7 @@ public class Game_Statistic : MonoBehaviour
 	public GameObject ExitPanel;
 	public GameObject[] AllEnemy;							// all monsters
 	public GameObject[] DamageText;						// node damage text
+	public LaserShot[] GunShots;							// the gun shots that a tap on the enemy fires
 
 	public Talant[] AllTalant;
 	public System.Collections.Generic.List<Talant> CloseTalants;
@@ -1745,6 +1746,18 @@ public class Game_Statistic : MonoBehaviour
 			NGUITools.SetActive(Skill_info_4, true);
 			NGUITools.SetActive(Skill_info_5, true);
 			NGUITools.SetActive(Skill_info_6, true);
+
+			// The New World reward grows with the level from 100 on: Mineral holds entry k for
+			// level k + 100.
+			if(LocationComplete >= 100)
+			{
+				Earned_Lvl_Mineral = (int)(double)EnemyStat.Mineral[LocationComplete - 100];
+			}
+			else
+			{
+				Earned_Lvl_Mineral = 0;
+			}
+			Text_Reward_NewWorld.text = string.Format("{0:#,###0}", (int)((Earned_Mineral + Earned_Lvl_Mineral) * Talant_10_number));
 		}
 	}
 	// view level bar

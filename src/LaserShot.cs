@@ -29,6 +29,9 @@ public class LaserShot : MonoBehaviour {
 			else if (!unitShot) {
 				transform.position = Vector3.MoveTowards(transform.position, Target, 400 * Time.deltaTime);
 			}
+			if (transform.position == Target) {
+				Return();
+			}
 		}
 		
 	}

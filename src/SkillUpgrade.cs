@@ -7,6 +7,10 @@ public class SkillUpgrade : MonoBehaviour
     void Start()
     {
     }
+    void OnClick()
+    {
+        Select_NumberSkill();
+    }
     /// <summary>
     /// Passes numberSkill to the upgrade method of the same number; values outside 1 to 6 do
     /// nothing.
@@ -24,15 +28,37 @@ public class SkillUpgrade : MonoBehaviour
         }
     }
     public void BuyUpgradeSkill_1()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_1);
+    }
     public void BuyUpgradeSkill_2()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_2);
+    }
     public void BuyUpgradeSkill_3()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_3);
+    }
     public void BuyUpgradeSkill_4()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_4);
+    }
     public void BuyUpgradeSkill_5()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_5);
+    }
     public void BuyUpgradeSkill_6()
-    {}
+    {
+        Upgrade(Game_Statistic.GS.SU_6);
+    }
+    /// <summary>
+    /// One level more for the skill, saved under the key that SkillUse reads, and its text
+    /// refreshed.
+    /// </summary>
+    void Upgrade(SkillUse skill)
+    {
+        skill.levelSkill += 1;
+        ObscuredPrefs.SetInt("levelSkill", skill.levelSkill);
+        skill.TextCheck();
+    }
 }
