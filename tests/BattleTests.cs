@@ -84,7 +84,7 @@ public class BattleTests
 		Assert.Equal("1 / 10", gs.Text_NeedKill.text);
 		Assert.True(Enemy.CurrentEnemy.gameObject.activeSelf);
 		Assert.Equal("30", Enemy.CurrentEnemy.Text_EnemyHp.text);
-		Assert.Single(Engine.FindAll<AutoDestroy>().Where(a => a.gameObject.activeSelf));
+		Assert.Single(Engine.FindAll<AutoDestroy>(), a => a.gameObject.activeSelf);
 	}
 
 	[Fact]
