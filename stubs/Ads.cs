@@ -42,10 +42,9 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
-        public readonly string adUnitId;
         bool loaded;
 
-        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        public InterstitialAd(string adUnitId) { }
         public void LoadAd(AdRequest request) { loaded = true; }
         public bool IsLoaded() { return loaded; }
         /// <summary>Shown and closed; a new one must be loaded.</summary>

@@ -37,7 +37,6 @@ public class UIGrid : MonoBehaviour
 
 public class UIPlaySound : MonoBehaviour
 {
-    public AudioClip audioClip;
     public void Play() { }
 }
 

@@ -13,11 +13,7 @@ namespace Unibill
         public string receipt;
     }
 
-    public class PurchaseFailedEvent
-    {
-        public PurchasableItem PurchasedItem;
-        public string Reason;
-    }
+    public class PurchaseFailedEvent { }
 
     public static class Unibiller
     {
@@ -43,7 +39,7 @@ namespace Unibill
             PurchasableItem item = new PurchasableItem { Id = productId };
             if (!pays)
             {
-                onPurchaseFailed?.Invoke(new PurchaseFailedEvent { PurchasedItem = item, Reason = "unpaid" });
+                onPurchaseFailed?.Invoke(new PurchaseFailedEvent());
                 return;
             }
             item.receipt = Guid.NewGuid().ToString("N");
