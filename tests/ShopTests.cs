@@ -6,6 +6,13 @@ using Xunit;
 /// <summary>Jobs 6, 13 and 14: units and hero levels for gold, foxit and mineral packs.</summary>
 public class ShopTests
 {
+	static void Tap(GameObject button)
+	{
+		Engine.Press(button, true);
+		Engine.Press(button, false);
+		Engine.Click(button);
+	}
+
 	[Fact]
 	public void BuyingAUnitChargesItsPriceAndRaisesTheDps()
 	{
@@ -13,14 +20,12 @@ public class ShopTests
 		Units unit = gs.AllUnits[0];
 		GameObject row = Play.Find<BuyUnitClick>(b => b.unit == unit).gameObject;
 		Play.SetGold(9);
-		Engine.Press(row, true);
-		Engine.Click(row);
+		Tap(row);
 		Assert.Equal(0, (int)unit.Level);
 		Assert.Equal(9, (double)Game_Statistic.Gold);
 
 		Play.SetGold(25);
-		Engine.Press(row, true);
-		Engine.Click(row);
+		Tap(row);
 		Assert.Equal("15", gs.Text_Gold.text);
 		Assert.Equal("Lvl 1", unit.Text_Unit_Level.text);
 		Assert.Equal("11", unit.Text_Cost.text);
@@ -28,6 +33,8 @@ public class ShopTests
 		Assert.Equal("DPS: 2", gs.TextDPS.text);
 		Assert.Equal("Drones bought in total: 1", gs.Stat_TotalBuyUnits.text);
 		Assert.Equal(1, ObscuredPrefs.GetInt("Level_Unit_1", 0));
+		Engine.Run(1f);
+		Assert.Equal(1, (int)unit.Level);
 	}
 
 	[Fact]
