@@ -81,6 +81,13 @@ static class Play
 		Engine.Run(0.7f);
 	}
 
+	/// <summary>Releases Esc and runs the frame that reads it.</summary>
+	public static void Escape()
+	{
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Frame();
+	}
+
 	public static void SetGold(double gold)
 	{
 		Game_Statistic.Gold = Game_Statistic.CopyGold = gold;

@@ -97,8 +97,7 @@ public class TalentTests
 		talant.Upgrade_Talant();
 		Assert.Equal("Level 2", talant.Text_Level.text);
 
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Play.Escape();
 		Assert.False(gs.Panel_Upgrade_Talant.activeSelf);
 	}
 }

@@ -200,21 +200,17 @@ public class UiTests
 	public void EscapeOpensTheExitPanelOrClosesTheOpenOne()
 	{
 		Game_Statistic gs = Play.Game();
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Play.Escape();
 		Assert.True(gs.ExitPanel.activeSelf);
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Play.Escape();
 		Assert.False(gs.ExitPanel.activeSelf);
 		Engine.Frame();
 		Assert.False(gs.ExitPanel.activeSelf);
 
 		gs.ShowOtziv();
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Play.Escape();
 		Assert.False(gs.Panel_Otziv.activeSelf);
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Play.Escape();
 		Assert.True(gs.ExitPanel.activeSelf);
 		gs.ExitGame();
 		Assert.True(Engine.quitRequested);
