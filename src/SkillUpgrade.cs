@@ -58,7 +58,7 @@ public class SkillUpgrade : MonoBehaviour
     void Upgrade(SkillUse skill)
     {
         skill.levelSkill += 1;
-        ObscuredPrefs.SetInt("levelSkill", skill.levelSkill);
+        ObscuredPrefs.SetInt("levelSkill_" + skill.numberSkill, skill.levelSkill);
         skill.TextCheck();
     }
 }

@@ -18,8 +18,7 @@ public class SkillUse : MonoBehaviour {
 
     void Awake()
     {
-        // All skill buttons read the same key, so they share one saved level.
-        levelSkill = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("levelSkill", 0);
+        levelSkill = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("levelSkill_" + numberSkill, 0);
         TextCheck();
     }
 

@@ -77,6 +77,8 @@ public class SkillTests
 		gs.Save();
 		Play.Restart();
 		Play.ToGame();
+		Assert.Equal(1, (int)Game_Statistic.GS.SU_1.levelSkill);
+		Assert.Equal(0, (int)Game_Statistic.GS.SU_2.levelSkill);
 		Assert.Equal(1, (int)Game_Statistic.GS.SU_3.levelSkill);
 	}
 
