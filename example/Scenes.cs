@@ -71,14 +71,14 @@ public static class Scenes
 		gs.positionTalants = Enumerable.Range(1, 4).Select(i => Fill(Add<PositionTalantsSelect>("PositionTalant_" + i))).ToArray();
 		for (int i = 0; i < 4; i++) gs.positionTalants[i].position_number = i + 1;
 
-		// Units and the hero wake after Game_Statistic, whose Awake loads the bonuses in their prices
-		// and damage.
-		gs.AllUnits = new[] { Unit(1, 10, 2, -200), Unit(2, 100, 20, 0), Unit(3, 1000, 200, 200) };
+		// The hero and the units wake after Game_Statistic, whose Awake loads the bonuses in their
+		// prices and damage; the hero first, as a unit's damage refreshes the click damage.
 		Hero hero = Add<Hero>("Hero");
 		hero.CostBase = 5;
 		hero.valueUpgrade_Percent = 1.07f;
 		hero.DamageBase = 1;
 		Fill(hero);
+		gs.AllUnits = new[] { Unit(1, 10, 2, -200), Unit(2, 100, 20, 0), Unit(3, 1000, 200, 200) };
 
 		Transform cam = Add<Camera>("Camera").transform;
 		GameObject explosion = Obj("Explosion");

@@ -35,6 +35,7 @@ public class Hero : MonoBehaviour
 
 	public void BuyHeroLevel()
 	{
+		CheckCost();
 		if (Game_Statistic.Gold < Cost)
 		{
 			return;
@@ -60,8 +61,13 @@ public class Hero : MonoBehaviour
 		Game_Statistic.TotalDamageClick = (Game_Statistic.DamageClick * Game_Statistic.UpgradeClickDamage + Game_Statistic.ValuePercentClick) * Game_Statistic.Talant_6_number * Game_Statistic.Bonus_Click_Damage_Donate;
 	}
 
+	/// <summary>
+	/// Once a second from Game_Statistic: the price is worked out again (a pack may have halved it)
+	/// and coloured by whether the gold covers it.
+	/// </summary>
 	public void CheckColor()
 	{
+		CheckCost();
 		if (Game_Statistic.Gold >= Cost)
 			Text_Cost.color = Color.white;
 		else

@@ -79,6 +79,7 @@ public class Units : MonoBehaviour
 
 	public void BuyUnit()
 	{
+		CheckCost();
 		double price = Cost * Game_Statistic.Talant_27_number;
 		if (Game_Statistic.Gold < price)
 		{
@@ -100,24 +101,27 @@ public class Units : MonoBehaviour
 		CheckCost();
 		Text_Unit_Level.text = Localization.Get("lvl") + string.Format("{0:#,###0}", Level);
 		CheckUpgradeDamage();
-		Game_Statistic.GS.CheckDPS();
 	}
 
 	/// <summary>
-	/// A unit fires once a second, so its damage per shot is also its DPS.
+	/// A unit fires once a second, so its damage per shot is also its DPS; the game's DPS and the
+	/// click's share of it follow.
 	/// </summary>
 	public void CheckUpgradeDamage()
 	{
 		TotalDamage = DamageBase * Level * UpgradeDps * Game_Statistic.UpgradeDPSForAll * Game_Statistic.Talant_Bonus_Damage * Game_Statistic.Bonus_Drones_Damage_Donate;
 		DPS = TotalDamage;
 		Text_Damage.text = string.Format(Localization.Get("unit_damage"), DoubleToText.CheckNumber(TotalDamage));
+		Game_Statistic.GS.CheckDPS();
 	}
 
 	/// <summary>
-	/// Once a second from Game_Statistic: a hidden unit shows itself when the gold covers its price.
+	/// Once a second from Game_Statistic: the price is worked out again (a pack may have halved it),
+	/// and a hidden unit shows itself when the gold covers it.
 	/// </summary>
 	public void CheckHide()
 	{
+		CheckCost();
 		if (hide && Game_Statistic.Gold >= Cost * Game_Statistic.Talant_27_number)
 		{
 			hide = false;

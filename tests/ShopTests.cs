@@ -35,6 +35,15 @@ public class ShopTests
 		Assert.Equal(1, ObscuredPrefs.GetInt("Level_Unit_1", 0));
 		Engine.Run(1f);
 		Assert.Equal(1, (int)unit.Level);
+
+		// A talent's damage bonus reaches the DPS at once.
+		Play.SetGold(1000);
+		gs.AllUnits[2].BuyUnit();
+		Game_Statistic.Mineral = 5;
+		Engine.Click(gs.positionTalants[0].gameObject);
+		Engine.FindAll<ControlPanel>().First(p => p.name == "Panel_Talants").OpenPanel();
+		Engine.FindAll<TalantBuy>().Single().BuyTalant();
+		Assert.Equal("DPS: 212", gs.TextDPS.text);
 	}
 
 	[Fact]
@@ -140,6 +149,13 @@ public class ShopTests
 		Assert.Equal("Purchase complete", gs.Text_Info_Bonus_Foxits.text);
 		Assert.Equal("1,000", gs.Text_Foxit_BuyPanel.text);
 		Assert.Equal(2, (int)Game_Statistic.Bonus_Cost_Upgrade);
+		// Drones and the ship cost half from the pack on, charged at once and shown within a second.
+		Play.SetGold(7.5);
+		Hero.hero.BuyHeroLevel();
+		gs.AllUnits[0].BuyUnit();
+		Assert.Equal(0, (double)Game_Statistic.Gold);
+		Engine.Run(1.1f);
+		Assert.Equal("50", gs.AllUnits[1].Text_Cost.text);
 		Assert.True(gs.Galka_Fox_2.activeSelf);
 		Assert.False(Foxit_Buy.FB.Text_FirstBuy.gameObject.activeSelf);
 		pack.SelectBuy();
