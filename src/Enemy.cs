@@ -26,6 +26,7 @@ public class Enemy : MonoBehaviour
     public Transform Cam;
     private ObscuredBool isSatellites;
     public Animator anim;
+    private bool isHeld;
 
     // Use this for initialization
     void Start()
@@ -38,7 +39,29 @@ public class Enemy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // The clamp attack: while the enemy is held, each gun shot fires again as soon as it is
+        // idle. Held fire is not counted as taps.
+        if (isHeld && Game_Statistic.Activate_Clamp_Attack)
+        {
+            foreach (LaserShot gun in GS.GunShots)
+            {
+                if (!gun.shot)
+                {
+                    Fire(gun);
+                }
+            }
+        }
+    }
 
+    void OnPress(bool pressed)
+    {
+        isHeld = pressed;
+    }
+
+    // A release is not delivered to a hidden enemy, so the hold ends when it is killed.
+    void OnDisable()
+    {
+        isHeld = false;
     }
 
     /// <summary>
@@ -53,12 +76,17 @@ public class Enemy : MonoBehaviour
         {
             if (!gun.shot)
             {
-                gun.Target = transform.position;
-                gun.shot = true;
-                gun.GetComponent<TrailRenderer>().enabled = true;
+                Fire(gun);
                 break;
             }
         }
+    }
+
+    void Fire(LaserShot gun)
+    {
+        gun.Target = transform.position;
+        gun.shot = true;
+        gun.GetComponent<TrailRenderer>().enabled = true;
     }
 
     /// <summary>

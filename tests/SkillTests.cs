@@ -92,11 +92,28 @@ public class SkillTests
 		Game_Statistic gs = Game_Statistic.GS;
 		GameObject Special(int n) => Play.Find<SpecialSkills_Use>(s => s.numberSkill == n).gameObject;
 
+		GameObject enemy = Enemy.CurrentEnemy.gameObject;
+		double hp = Enemy.CurrentEnemy.CurrentHP;
+		Engine.Press(enemy, true);
+		Engine.Run(2f);
+		Engine.Press(enemy, false);
+		Engine.Run(0.5f);
+		Assert.Equal(hp, (double)Enemy.CurrentEnemy.CurrentHP);
+
 		Engine.Click(Special(1));
 		Engine.Frame();
 		Assert.Equal(250, (int)Game_Statistic.Foxit);
 		Assert.Equal("2:59", gs.Text_timer_Clamp_Attack.text);
 		Assert.Equal(Color.yellow, gs.Text_timer_Clamp_Attack.transform.parent.GetComponent<UISprite>().color);
+		Engine.Press(enemy, true);
+		Engine.Run(2f);
+		Assert.Equal(hp - 10 * Game_Statistic.TotalDamageClick, (double)Enemy.CurrentEnemy.CurrentHP);
+		Assert.Equal(0, (int)Game_Statistic.Stat_Value_Click);
+		Engine.Press(enemy, false);
+		hp = Enemy.CurrentEnemy.CurrentHP;
+		Engine.Run(0.5f);
+		Assert.Equal(hp, (double)Enemy.CurrentEnemy.CurrentHP);
+
 		Engine.Click(Special(1));
 		Assert.Equal(250, (int)Game_Statistic.Foxit);
 
