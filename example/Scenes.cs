@@ -84,6 +84,8 @@ public static class Scenes
 		GameObject explosion = Obj("Explosion");
 		explosion.AddComponent<AutoDestroy>().timeDestroy = 1;
 		explosion.SetActive(false);
+		MoneyFly coin = Add<MoneyFly>("Coin", false);
+		coin.target = gs.Text_Gold.transform;
 		UILabel hp = Add<UILabel>("Text_EnemyHp"), shield = Add<UILabel>("Text_EnemyShield");
 		UISlider hpSlider = Add<UISlider>("HP_Slider"), shieldSlider = Add<UISlider>("Shield_Slider");
 		Enemy[] enemies = new[] { "Enemy_1", "Enemy_2", "EnemyTreasure" }.Select(name =>
@@ -91,7 +93,7 @@ public static class Scenes
 			Enemy e = Add<Enemy>(name, false);
 			e.gameObject.AddComponent<Collider>();
 			e.transform.position = new Vector3(0, 150, 0);
-			e.GS = gs; e.Cam = cam; e.Explosion = explosion;
+			e.GS = gs; e.Cam = cam; e.Explosion = explosion; e.Coin = coin;
 			e.Text_EnemyHp = hp; e.Text_EnemyShield = shield; e.HP_Slider = hpSlider; e.Shield_Slider = shieldSlider;
 			e.anim = e.gameObject.AddComponent<Animator>();
 			return Fill(e);
@@ -170,8 +172,6 @@ public static class Scenes
 			tab.numberTab = i;
 		}
 
-		MoneyFly coin = Add<MoneyFly>("Coin", false);
-		coin.target = gs.Text_Gold.transform;
 		Add<StartClose>("Hint_Tap");
 	}
 

@@ -21,6 +21,7 @@ public class Enemy : MonoBehaviour
     public UILabel Text_EnemyShield;
     public Game_Statistic GS;
     public GameObject Explosion;
+    public MoneyFly Coin;
     public Vector3 ExplosionPosition;
     public UISlider HP_Slider, Shield_Slider;
     public Transform Cam;
@@ -272,6 +273,11 @@ public class Enemy : MonoBehaviour
         Game_Statistic.CopyGold = Game_Statistic.Gold;
         GS.Text_Gold.text = DoubleToText.CheckNumber(Game_Statistic.Gold);
         GS.Text_Gold.GetComponent<Animation>().Play();
+        // A coin appears at the enemy and flies to the gold.
+        GameObject coin = Instantiate(Coin.gameObject);
+        coin.transform.position = transform.position;
+        coin.SetActive(true);
+        coin.GetComponent<MoneyFly>().Go();
     }
 
     public void Text_HP_Check()

@@ -253,9 +253,16 @@ public class UiTests
 		Engine.Run(0.5f);
 		Assert.DoesNotContain(fly, Engine.FindAll<MoneyFly>());
 
-		Play.Kill();
+		Enemy.CurrentEnemy.Damage(Enemy.CurrentEnemy.CurrentHP);
+		fly = Assert.Single(Engine.FindAll<MoneyFly>(), m => m.gameObject.activeSelf);
+		Assert.Equal(new Vector3(0, 150, 0), fly.transform.position);
+		Assert.True(fly.fly);
+		Engine.Run(0.7f);
+		Assert.True(fly.transform.position.y < 150);
 		Assert.Single(Engine.FindAll<AutoDestroy>(), a => a.gameObject.activeSelf);
 		Engine.Run(1f);
 		Assert.DoesNotContain(Engine.FindAll<AutoDestroy>(), a => a.gameObject.activeSelf);
+		Engine.Run(0.4f);
+		Assert.DoesNotContain(fly, Engine.FindAll<MoneyFly>());
 	}
 }
