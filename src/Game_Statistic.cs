@@ -809,7 +809,7 @@ public class Game_Statistic : MonoBehaviour
 		{
 			if(Earned_Mineral + Earned_Lvl_Mineral != 0)
 			{
-				Text_Mineral_Received.text = string.Format("{0:#,###0}", Earned_Mineral + Earned_Lvl_Mineral);
+				Text_Mineral_Received.text = string.Format("{0:#,###0}", (int)((Earned_Mineral + Earned_Lvl_Mineral) * Talant_10_number));
 				Mineral_Line.GetComponent<Animation>().Play();
 				Earned_Mineral = Earned_Lvl_Mineral = 0;
 				ObscuredPrefs.SetInt("Earned_Mineral", 0);

@@ -54,10 +54,11 @@ public class WorldTests
 		ObscuredPrefs.SetInt("CurrentLocation", 121);
 		ObscuredPrefs.SetInt("Level_Unit_1", 3);
 		ObscuredPrefs.SetInt("Level_Hero", 4);
+		ObscuredPrefs.SetFloat("Talant_10_number", 1.5f);
 		Play.ToGame();
 		Game_Statistic gs = Game_Statistic.GS;
 		Assert.True(gs.Button_NewWorld.activeSelf);
-		Assert.Equal("3", gs.Text_Reward_NewWorld.text);
+		Assert.Equal("4", gs.Text_Reward_NewWorld.text);
 
 		gs.NewWorld();
 		Engine.Frame();
@@ -65,8 +66,8 @@ public class WorldTests
 		Play.ToGame();
 		Engine.Run(0.5f);
 		gs = Game_Statistic.GS;
-		Assert.Equal("3", gs.Text_Mineral_Talants.text);
-		Assert.Equal("3", gs.Text_Mineral_Received.text);
+		Assert.Equal("4", gs.Text_Mineral_Talants.text);
+		Assert.Equal("4", gs.Text_Mineral_Received.text);
 		Assert.Equal(1, gs.Mineral_Line.GetComponent<Animation>().timesPlayed);
 		Assert.Equal("1", gs.Text_CurrentLevel.text);
 		Assert.Equal(0, (int)gs.AllUnits[0].Level);
@@ -79,6 +80,6 @@ public class WorldTests
 		Play.ToGame();
 		Engine.Run(0.5f);
 		Assert.Equal(0, Game_Statistic.GS.Mineral_Line.GetComponent<Animation>().timesPlayed);
-		Assert.Equal(3, (int)Game_Statistic.Mineral);
+		Assert.Equal(4, (int)Game_Statistic.Mineral);
 	}
 }
