@@ -114,10 +114,20 @@ public static class Scenes
 			shot.Text_Anim = Obj("Text_Damage_" + (left ? "Left" : "Right"), typeof(UILabel), typeof(Animation)).GetComponent<UILabel>();
 			return Fill(shot);
 		}).ToArray();
+		// The talent panel's buy button shows once a slot is picked.
+		TalantBuy talantBuy = Add<TalantBuy>("Button_Buy_Talant", false);
+		gs.BuyTalantButton = talantBuy.gameObject;
 		Fill(gs);
+		talantBuy.Text_TalantBonusDamage = gs.Text_TalantBonusDamage;
+		Fill(talantBuy);
+		// The purchase ticks start hidden; a purchase shows them.
+		foreach (GameObject tick in new[] { gs.Galka_Fox_1, gs.Galka_Fox_2, gs.Galka_Fox_3, gs.Galka_Fox_4, gs.Galka_Fox_5,
+			gs.Galka_Min_1, gs.Galka_Min_2, gs.Galka_Min_3, gs.Galka_Min_4, gs.Galka_Min_5 })
+			tick.SetActive(false);
 
+		// A unit's buy button is on its row, hidden with it.
 		foreach (Units unit in gs.AllUnits)
-			Fill(Add<BuyUnitClick>("Buy_Unit_" + unit.Number)).unit = unit;
+			Fill(unit.gameObject.AddComponent<BuyUnitClick>()).unit = unit;
 		BuyUnitClick buyHero = Fill(Add<BuyUnitClick>("Buy_Hero"));
 		buyHero.ishero = true;
 		buyHero.hero = hero;
@@ -126,7 +136,6 @@ public static class Scenes
 		up.Panel = Panel("Panel_Units");
 		Panel("Panel_Talants");
 		Panel("Panel_Shop");
-		Fill(Add<TalantBuy>("Button_Buy_Talant"));
 		Add<GoogleMobileAdsScript>("GoogleMobileAds");
 		Add<LanguageSelect>("LanguageSelect");
 		Add<UIMailButton>("Button_Mail");
@@ -157,6 +166,7 @@ public static class Scenes
 			min.otherButtonBuy = store.Buttons_Buy_Min.Where((b, j) => j != i).ToArray();
 		}
 		Fill(store);
+		store.Button_Buy_Null.SetActive(false);
 
 		Link link = Fill(Add<Link>("Link"));
 		link.canCheck = true;

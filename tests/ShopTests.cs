@@ -24,7 +24,11 @@ public class ShopTests
 		Assert.Equal(0, (int)unit.Level);
 		Assert.Equal(9, (double)Game_Statistic.Gold);
 
+		// The row shows, and can be bought, once the check a second later finds the gold.
 		Play.SetGold(25);
+		Tap(row);
+		Assert.Equal(0, (int)unit.Level);
+		Engine.Run(1f);
 		Tap(row);
 		Assert.Equal("15", gs.Text_Gold.text);
 		Assert.Equal("Lvl 1", unit.Text_Unit_Level.text);
@@ -142,6 +146,7 @@ public class ShopTests
 		Assert.Equal("Purchase cancelled", gs.Text_Info_Bonus_Foxits.text);
 		Assert.Equal(0, (int)Game_Statistic.Foxit);
 		Assert.False((bool)Foxit_BuyID.Block);
+		Assert.False(gs.Galka_Fox_2.activeSelf);
 
 		Unibill.Unibiller.PayForTests(true);
 		pack.Buy();
@@ -157,6 +162,7 @@ public class ShopTests
 		Engine.Run(1.1f);
 		Assert.Equal("50", gs.AllUnits[1].Text_Cost.text);
 		Assert.True(gs.Galka_Fox_2.activeSelf);
+		Assert.False(gs.Galka_Fox_1.activeSelf || gs.Galka_Min_1.activeSelf);
 		Assert.False(Foxit_Buy.FB.Text_FirstBuy.gameObject.activeSelf);
 		pack.SelectBuy();
 		Assert.Equal("500 foxits", gs.Text_Info_Bonus_Foxits.text);
@@ -197,6 +203,7 @@ public class ShopTests
 		Engine.Run(0.2f);
 		Assert.Equal("Purchase cancelled", gs.Text_Info_Bonus_Mineral.text);
 		Assert.Equal(0, (int)Game_Statistic.Mineral);
+		Assert.False(Foxit_Buy.FB.Button_Buy_Null.activeSelf || gs.Galka_Min_4.activeSelf);
 
 		Unibill.Unibiller.PayForTests(true);
 		pack.Buy();
@@ -205,7 +212,8 @@ public class ShopTests
 		Assert.Equal("Minerals collected: 2,800", gs.Text_Collected_Mineral.text);
 		Assert.Equal("+74", gs.Text_Buy_Mineral_1.text);
 		Assert.Equal(2, (double)Game_Statistic.TotalDamageClick);
-		Assert.True(Foxit_Buy.FB.Button_Buy_Null.activeSelf);
+		Assert.True(Foxit_Buy.FB.Button_Buy_Null.activeSelf && gs.Galka_Min_4.activeSelf);
+		Assert.False(gs.Galka_Min_3.activeSelf);
 		Assert.False(pack.thisButtonBuy.activeSelf);
 
 		Play.Find<Mineral_BuyID>(b => b.buy_mineral_count == 1).Buy();

@@ -41,7 +41,7 @@ public class TalentTests
 
 		ControlPanel panel = Engine.FindAll<ControlPanel>().First(p => p.name == "Panel_Talants");
 		panel.OpenPanel();
-		Engine.FindAll<TalantBuy>().Single().BuyTalant();
+		gs.BuyTalantButton.GetComponent<TalantBuy>().BuyTalant();
 		Talant talant = gs.AllTalant[15];
 		Assert.True(talant.gameObject.activeSelf);
 		Assert.Contains(talant, gs.OpenTalants);
@@ -54,12 +54,14 @@ public class TalentTests
 		Assert.Equal("0 / 9", gs.Text_NeedKill.text);
 		Assert.Equal("1 fewer kills for the cruiser", talant.Text_WhatIsIt_Talant.text);
 		Assert.Equal(1.05, (double)Game_Statistic.Talant_Bonus_Damage, 5);
+		Assert.Equal("Talent damage bonus: +5%", gs.Text_TalantBonusDamage.text);
 
 		Engine.Run(2.1f);
 		Play.Restart();
 		Play.ToGame();
 		Assert.Contains(Game_Statistic.GS.AllTalant[15], Game_Statistic.GS.OpenTalants);
 		Assert.Equal(9, (int)Game_Statistic.NeedMonsterKill);
+		Assert.False(Game_Statistic.GS.BuyTalantButton.activeSelf);
 	}
 
 	[Fact]
