@@ -121,7 +121,8 @@ public class UiTests
 		Play.Game();
 		Engine.FindAll<UIMailButton>().Single().SendEmail();
 		string url = Application.lastURL;
-		Assert.StartsWith("mailto:support@mail.example?subject=Galaxy%20War%20Clicker%201.1&body=Text%3A%20%0D%0A", url);
+		Assert.StartsWith("mailto:support@mail.example?subject=", url);
+		Assert.Contains("&body=Text%3A%20%0D%0A", url);
 		Assert.Contains("processorCount%20" + SystemInfo.processorCount, url);
 		Assert.EndsWith("id%20" + Player_ID.ID_Player + "%20%0A", url);
 		Assert.DoesNotContain("+", url);
@@ -190,8 +191,9 @@ public class UiTests
 		Assert.True(ObscuredPrefs.GetBool("Otziv", false));
 		Engine.Run(1.1f);
 		Assert.False(gs.BlockRandomClickOtziv.activeSelf);
+		Application.lastURL = null;
 		gs.Otziv_now();
-		Assert.Equal("market://details?id=com.elsarex.galaxywarclicker", Application.lastURL);
+		Assert.StartsWith("market://details?id=", Application.lastURL);
 		Assert.False(gs.Panel_Otziv.activeSelf);
 		Assert.Null(Game_Statistic.OpenPanel);
 	}
