@@ -187,7 +187,8 @@ public static class Scenes
 
 	static Talant Talant(int number)
 	{
-		Talant t = Add<Talant>("Talant_" + number);
+		// Talents 2, 3 and 4 have no effect and stay hidden.
+		Talant t = Add<Talant>("Talant_" + number, number < 2 || number > 4);
 		t.number = number;
 		t.nameTalant = "Talent " + number;
 		t.infoTalant_full = "Talent " + number + ": +{0}% damage to all";

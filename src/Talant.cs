@@ -35,8 +35,9 @@ public class Talant : MonoBehaviour
 	void Awake()
 	{
 		// Loads the saved level and the open flag for this talent number. Open talents are listed
-		// in OpenTalants; closed ones are listed in CloseTalants and hidden.
-		if (number != 2 || number != 3 || number != 4) {
+		// in OpenTalants; closed ones are listed in CloseTalants and hidden. Talents 2, 3 and 4
+		// have no effect and are skipped.
+		if (number != 2 && number != 3 && number != 4) {
 			
 			Level = ObscuredPrefs.GetInt("talant_level_" + number, 0);
 			CheckCost (true);

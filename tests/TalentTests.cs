@@ -13,6 +13,8 @@ public class TalentTests
 		Talant[] drawn = gs.positionTalants.Select(p => p.talant).ToArray();
 		Assert.Equal(4, drawn.Distinct().Count());
 		Assert.All(drawn, t => Assert.Contains(t, gs.CloseTalants));
+		Assert.Equal(27, gs.CloseTalants.Count);
+		Assert.DoesNotContain(gs.AllTalant[1], gs.CloseTalants);
 		Assert.Equal("talant_" + drawn[2].number, gs.positionTalants[2].Texture_Talant.spriteName);
 		Assert.Equal((int)drawn[0].number - 1, ObscuredPrefs.GetInt("position_number_1", -1));
 		Assert.Equal(0, (int)Game_Statistic.Mineral);
