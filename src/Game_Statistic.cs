@@ -1095,7 +1095,7 @@ public class Game_Statistic : MonoBehaviour
 			// This is integer division by 1 or 2. Example: 35 / 2 shows 17.
 			Text_Cost_SpecialSkill_3.text = string.Empty + costResetTimeSkills/Bonus_Cost_Special_Skill;
 
-			if(Foxit >= costResetTimeSkills)
+			if(Foxit >= costResetTimeSkills/Bonus_Cost_Special_Skill)
 			{
 				if(Text_Cost_SpecialSkill_3.color != Color.white)
 				{
@@ -2334,15 +2334,15 @@ public class Game_Statistic : MonoBehaviour
 	// check color fo foxit for special skill 
 	public void CheckAvailableBuyForFoxit()
 	{	
-		// The colours use the fixed thresholds 100 and 50. At 100 or more all three labels are
-		// white. From 50 to 99 only the 50-cost labels are white.
-		if(Foxit >= 100)
+		// The colours use the prices 100 and 50, halved with the half-price bonus. At the higher
+		// price all three labels are white; from the lower one only the 50-cost labels are white.
+		if(Foxit >= 100/Bonus_Cost_Special_Skill)
 		{
 			GS.Text_Cost_SpecialSkill_1.GetComponent<UILabel>().color = Color.white;
 			GS.Text_Cost_SpecialSkill_2.GetComponent<UILabel>().color = Color.white;
 			GS.Text_Cost_SpecialSkill_4.GetComponent<UILabel>().color = Color.white;
 		}
-		else if(Foxit >= 50)
+		else if(Foxit >= 50/Bonus_Cost_Special_Skill)
 		{
 			GS.Text_Cost_SpecialSkill_1.GetComponent<UILabel>().color = Color.white;
 			GS.Text_Cost_SpecialSkill_2.GetComponent<UILabel>().color = Game_Statistic.GS.almostRed;
@@ -2354,7 +2354,7 @@ public class Game_Statistic : MonoBehaviour
 			GS.Text_Cost_SpecialSkill_2.GetComponent<UILabel>().color = Game_Statistic.GS.almostRed;
 			GS.Text_Cost_SpecialSkill_4.GetComponent<UILabel>().color = Game_Statistic.GS.almostRed;
 		}
-		if(Foxit >= costResetTimeSkills)
+		if(Foxit >= costResetTimeSkills/Bonus_Cost_Special_Skill)
 		{
 			GS.Text_Cost_SpecialSkill_3.color = Color.white;
 		}
