@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4 and 5: tapping, kills and the boss.</summary>
+/// <summary>Tapping, kills and the boss.</summary>
 public class BattleTests
 {
 	static void ToBoss()

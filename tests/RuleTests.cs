@@ -1,7 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on: short numbers, prices and the level tables.</summary>
+/// <summary>The rules of the game: short numbers, prices and the level tables.</summary>
 public class RuleTests
 {
 	[Theory]

@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6, 13 and 14: units and hero levels for gold, foxit and mineral packs.</summary>
+/// <summary>Units and hero levels for gold, foxit and mineral packs.</summary>
 public class ShopTests
 {
 	static void Tap(GameObject button)

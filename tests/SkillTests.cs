@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 8 and 9: timed skills, skill upgrades and the foxit specials.</summary>
+/// <summary>Timed skills, skill upgrades and the foxit specials.</summary>
 public class SkillTests
 {
 	/// <summary>A start at the given level, with the skill cooldowns cut to a hundredth.</summary>

@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 2: the splash, and loading, showing and saving progress.</summary>
+/// <summary>The splash, and loading, showing and saving progress.</summary>
 public class StartTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: drawing, buying and upgrading talents.</summary>
+/// <summary>Drawing, buying and upgrading talents.</summary>
 public class TalentTests
 {
 	[Fact]

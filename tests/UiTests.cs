@@ -4,7 +4,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 to 24: language, music, settings, links, mail, tabs, achievements, review and exit, statistics, effects.</summary>
+/// <summary>Language, music, settings, links, mail, tabs, achievements, review and exit, statistics, effects.</summary>
 public class UiTests
 {
 	[Fact]

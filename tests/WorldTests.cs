@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 and 12: the meteor and the New World.</summary>
+/// <summary>The meteor and the New World.</summary>
 public class WorldTests
 {
 	static Game_Statistic At(int level)
