@@ -99,8 +99,8 @@ public class Game_Statistic : MonoBehaviour
 	public LaserShot[] GunShots;							// the gun shots that a tap on the enemy fires
 
 	public Talant[] AllTalant;
-	public System.Collections.Generic.List<Talant> CloseTalants;
-	public System.Collections.Generic.List<Talant> OpenTalants;
+	public List<Talant> CloseTalants;
+	public List<Talant> OpenTalants;
 	public UIGrid ScrollTalantGrid;
 	public GameObject RandomTalant_Button;
 	public GameObject BuyTalantButton;

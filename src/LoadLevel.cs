@@ -10,7 +10,7 @@ public class LoadLevel : MonoBehaviour {
     /// </summary>
     public void Go()
     {
-        Game_Statistic.LanguageSelected= CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetBool("Language_Selected", false);
+        Game_Statistic.LanguageSelected= ObscuredPrefs.GetBool("Language_Selected", false);
         if (!Game_Statistic.LanguageSelected)
         {
             // Any system language other than Russian or German falls back to English.
@@ -26,7 +26,7 @@ public class LoadLevel : MonoBehaviour {
             {
                 Localization.language = "English";
             }
-            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetBool("Language_Selected", true);
+            ObscuredPrefs.SetBool("Language_Selected", true);
         }
         Application.targetFrameRate = 60;
         Sprite_Black.GetComponent<Animation>().Play();

@@ -49,7 +49,7 @@ public class PositionTalantsSelect : MonoBehaviour {
         // must be a valid index into AllTalant.
         if (talant == null)
         {
-            talant = Game_Statistic.GS.AllTalant[CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("position_number_" + position_number, 0)];
+            talant = Game_Statistic.GS.AllTalant[ObscuredPrefs.GetInt("position_number_" + position_number, 0)];
             Texture_Talant.spriteName = talant.Icon_Talant.spriteName;
             Texture_Talant.MarkAsChanged();
         }

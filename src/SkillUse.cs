@@ -18,7 +18,7 @@ public class SkillUse : MonoBehaviour {
 
     void Awake()
     {
-        levelSkill = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("levelSkill_" + numberSkill, 0);
+        levelSkill = ObscuredPrefs.GetInt("levelSkill_" + numberSkill, 0);
         TextCheck();
     }
 
@@ -146,13 +146,13 @@ public class SkillUse : MonoBehaviour {
     {
         Game_Statistic.Skill_Active_1 = false;
         RootIcon.color = Icon.color = Color.gray;
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_1", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_1", 0);
     }
     public void StopSkill_2()
     {
         Game_Statistic.Skill_Active_2 = false;
         RootIcon.color = Icon.color = Color.gray;
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_2", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_2", 0);
         // Skills 2, 3 and 6 go back to 1 and skills 4 and 5 to 0; each number is what its effect
         // counts as "no change".
         Game_Statistic.Skill_2_effect = 1; // возвращаем множитель как и было
@@ -162,7 +162,7 @@ public class SkillUse : MonoBehaviour {
         Game_Statistic.Skill_Active_3 = false;
         RootIcon.color = Icon.color = Color.gray;
 
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_3", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_3", 0);
         Game_Statistic.Skill_3_effect = 1;
     }
     public void StopSkill_4()
@@ -170,7 +170,7 @@ public class SkillUse : MonoBehaviour {
         Game_Statistic.Skill_Active_4 = false;
         RootIcon.color = Icon.color = Color.gray;
 
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_4", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_4", 0);
         Game_Statistic.Skill_4_effect = 0;
     }
     public void StopSkill_5()
@@ -178,7 +178,7 @@ public class SkillUse : MonoBehaviour {
         Game_Statistic.Skill_Active_5 = false;
         RootIcon.color = Icon.color = Color.gray;
 
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_5", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_5", 0);
         Game_Statistic.Skill_5_effect = 0;
     }
     public void StopSkill_6()
@@ -186,7 +186,7 @@ public class SkillUse : MonoBehaviour {
         Game_Statistic.Skill_Active_6 = false;
         RootIcon.color = Icon.color = Color.gray;
 
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("Current_Timer_Skill_6", 0);
+        ObscuredPrefs.SetFloat("Current_Timer_Skill_6", 0);
         Game_Statistic.Skill_6_effect = 1;
     }
 #endregion
