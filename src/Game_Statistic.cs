@@ -510,8 +510,7 @@ public class Game_Statistic : MonoBehaviour
 
 		if(Bonus_Mineral_2)
 		{
-			// A value of -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on.
-			UnityEngine.Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			NGUITools.SetActive(Galka_Min_2, true);
 		}
 
@@ -633,48 +632,42 @@ public class Game_Statistic : MonoBehaviour
 		// greyed and blocked, and WaitRestore is set so FixedUpdate resumes the countdown.
 		if(Current_Timer_Skill_1 > 0)
 		{
-			Color z = Color.gray;
-			SU_1.Icon.color = SU_1.RootIcon.color = z;
+			SU_1.Icon.color = SU_1.RootIcon.color = Color.gray;
 			SU_1.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_1 = true;
 		}
 		if(Current_Timer_Skill_2 > 0)
 		{
-			Color z = Color.gray;
-			SU_2.Icon.color = SU_2.RootIcon.color = z;
+			SU_2.Icon.color = SU_2.RootIcon.color = Color.gray;
 			SU_2.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_2 = true;
 		}
 		if(Current_Timer_Skill_3 > 0)
 		{
-			Color z = Color.gray;
-			SU_3.Icon.color = SU_3.RootIcon.color = z;
+			SU_3.Icon.color = SU_3.RootIcon.color = Color.gray;
 			SU_3.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_3 = true;
 		}
 		if(Current_Timer_Skill_4 > 0)
 		{
-			Color z = Color.gray;
-			SU_4.Icon.color = SU_4.RootIcon.color = z;
+			SU_4.Icon.color = SU_4.RootIcon.color = Color.gray;
 			SU_4.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_4 = true;
 		}
 		if(Current_Timer_Skill_5 > 0)
 		{
-			Color z = Color.gray;
-			SU_5.Icon.color = SU_5.RootIcon.color = z;
+			SU_5.Icon.color = SU_5.RootIcon.color = Color.gray;
 			SU_5.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_5 = true;
 		}
 		if(Current_Timer_Skill_6 > 0)
 		{
-			Color z = Color.gray;
-			SU_6.Icon.color = SU_6.RootIcon.color = z;
+			SU_6.Icon.color = SU_6.RootIcon.color = Color.gray;
 			SU_6.GetComponent<Collider>().enabled = false;
 			WaitRestoreSkill_6 = true;
 		}
 		// The scene starts fully covered. HideSpriteBlack begins the fade 0.3 s after Start.
-		Sprite_Black.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f); 
+		Sprite_Black.GetComponent<UISprite>().color = Color.white;
 
 		UsedMinerals = ObscuredPrefs.GetDouble("UsedMinerals", 0);
 		After_NewWorld = ObscuredPrefs.GetBool("After_NewWorld", false);
@@ -731,12 +724,8 @@ public class Game_Statistic : MonoBehaviour
 			ObscuredPrefs.SetBool("needRandomTalant", false);	
 		}
 
-		string g;
-		string h;
-		g = string.Empty +  ObscuredPrefs.GetString("Gold", "0");
-		h = string.Empty + ObscuredPrefs.GetString("Gold_Copy", "0");
-		Gold = System.Convert.ToDouble(g);
-		CopyGold = System.Convert.ToDouble(h);	
+		Gold = System.Convert.ToDouble(ObscuredPrefs.GetString("Gold", "0"));
+		CopyGold = System.Convert.ToDouble(ObscuredPrefs.GetString("Gold_Copy", "0"));	
 		Text_Gold.text = DoubleToText.CheckNumber(Gold);
 
 		Mineral = ObscuredPrefs.GetInt("Mineral", 0);
@@ -2022,19 +2011,18 @@ public class Game_Statistic : MonoBehaviour
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_4", 0);
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_5", 0);
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_6", 0);
-		ObscuredBool zero = false;		
-		WaitRestoreSkill_6 = zero;
-		WaitRestoreSkill_5 = zero;
-		WaitRestoreSkill_4 = zero;
-		WaitRestoreSkill_3 = zero;
-		WaitRestoreSkill_2 = zero;
-		WaitRestoreSkill_1 = zero;
-		Skill_Active_6 = zero;
-		Skill_Active_5 = zero;
-		Skill_Active_4 = zero;
-		Skill_Active_3 = zero;
-		Skill_Active_2 = zero;
-		Skill_Active_1 = zero;
+		WaitRestoreSkill_6 = false;
+		WaitRestoreSkill_5 = false;
+		WaitRestoreSkill_4 = false;
+		WaitRestoreSkill_3 = false;
+		WaitRestoreSkill_2 = false;
+		WaitRestoreSkill_1 = false;
+		Skill_Active_6 = false;
+		Skill_Active_5 = false;
+		Skill_Active_4 = false;
+		Skill_Active_3 = false;
+		Skill_Active_2 = false;
+		Skill_Active_1 = false;
 		// Static fields keep their values across Application.LoadLevel, so the skill flags are
 		// cleared here by hand. Without this, a skill that was active or cooling down would keep
 		// running after the reload.

@@ -17,9 +17,8 @@ public class Player_ID : MonoBehaviour {
         {
             // The int overload of Random.Range leaves out the upper bound, so the id falls in 1 to
             // 2147483645 and is never 0.
-            ObscuredInt temp_id = Random.Range(1,2147483646);
-            ID_Player=temp_id;
-            ObscuredPrefs.SetInt("ID_Player", temp_id);
+            ID_Player = Random.Range(1,2147483646);
+            ObscuredPrefs.SetInt("ID_Player", ID_Player);
         }
         Text_ID.text = "id: " + ID_Player;
     }
