@@ -29,7 +29,7 @@ public class Achievements : MonoBehaviour
 		need = System.Math.Round(need);
 		// Only the entry with number 0 selects itself on start, so the panel opens with that
 		// achievement shown.
-		if((int)number == 0)
+		if(number == 0)
 			OnClick();
 	}
 	public void OnClick()
@@ -58,10 +58,10 @@ public class Achievements : MonoBehaviour
 	{
 		// These types show need with digit grouping, e.g. 12345.6 as "12,346"; the other types go
 		// through DoubleToText.CheckNumber.
-		if((int)type_ach == 1 || (int)type_ach == 5 || (int)type_ach == 6 || (int)type_ach == 7 || (int)type_ach == 11
-		    || (int)type_ach == 12)
+		if(type_ach == 1 || type_ach == 5 || type_ach == 6 || type_ach == 7 || type_ach == 11
+		    || type_ach == 12)
 			Text_Quest.text = string.Format(Localization.Get("ach_type_" + type_ach), string.Format("{0:#,###0}", System.Math.Round(need)));
-		else if((int)type_ach == 2 || (int)type_ach == 8)
+		else if(type_ach == 2 || type_ach == 8)
 			Text_Quest.text = string.Format(Localization.Get("ach_type_" + type_ach), DoubleToText.CheckNumber(need));
 		else
 			Text_Quest.text = string.Format(Localization.Get("ach_type_" + type_ach), DoubleToText.CheckNumber(need));

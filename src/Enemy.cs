@@ -104,31 +104,31 @@ public class Enemy : MonoBehaviour
             NGUITools.SetActive(GS.EnemyShield, true);
             NGUITools.SetActive(GS.Foreground_Shield, true);
             // CurrentLocation is 1-based, so location 1 reads entry 0 of the tables.
-            MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Statistic.CurrentLocation - 1]);
+            MaxHP = Convert.ToDouble(EnemyStat.HP[Game_Statistic.CurrentLocation - 1]);
             // Shield and gold scale by twice the grade. With a base HP of 30, grade 3 and
             // Talant_26 of 1, the shield is 30 × 6 = 180. A grade outside 1–5 matches no case and
             // keeps the previous MaxShield and Money.
-            switch ((int)Game_Statistic.BossGrade)
+            switch (Game_Statistic.BossGrade)
             {
                 case 1:
                     MaxShield = MaxHP * 2 * Game_Statistic.Talant_26_number;
-                    Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 2 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
+                    Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 2 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
                     break;
                 case 2:
                     MaxShield = MaxHP * 4 * Game_Statistic.Talant_26_number;
-                    Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 4 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
+                    Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 4 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
                     break;
                 case 3:
                     MaxShield = MaxHP * 6 * Game_Statistic.Talant_26_number;
-                    Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 6 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
+                    Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 6 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
                     break;
                 case 4:
                     MaxShield = MaxHP * 8 * Game_Statistic.Talant_26_number;
-                    Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 8 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
+                    Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 8 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
                     break;
                 case 5:
                     MaxShield = MaxHP * 10 * Game_Statistic.Talant_26_number;
-                    Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
+                    Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForMonster * Game_Statistic.Talant_9_number;
                     break;
             }
             CurrentShield = MaxShield;
@@ -139,12 +139,12 @@ public class Enemy : MonoBehaviour
             if (treasure)
             {
                 isSatellites = true;
-                Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForTreasure * Game_Statistic.Talant_8_number;
+                Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForTreasure * Game_Statistic.Talant_8_number;
             }
             else
             {
                 isSatellites = false;
-                Money = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * Game_Statistic.GoldForMonster * Game_Statistic.Talant_5_number;
+                Money = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * Game_Statistic.GoldForMonster * Game_Statistic.Talant_5_number;
             }
 
             NGUITools.SetActive(GS.Shield, false);
@@ -153,11 +153,11 @@ public class Enemy : MonoBehaviour
             NGUITools.SetActive(Text_EnemyHp.gameObject, true);
             NGUITools.SetActive(GS.EnemyShield, false);
             NGUITools.SetActive(GS.Foreground_Shield, false);
-            MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Statistic.CurrentLocation - 1]);
+            MaxHP = Convert.ToDouble(EnemyStat.HP[Game_Statistic.CurrentLocation - 1]);
         }
         // Computed from the base table value for every enemy type, boss or not.
-        MoneyDonate = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 200;
-		MoneyMeteor = Convert.ToDouble(EnemyStat.Money[(int)Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForMonster;
+        MoneyDonate = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 200;
+		MoneyMeteor = Convert.ToDouble(EnemyStat.Money[Game_Statistic.CurrentLocation - 1]) * 10 * Game_Statistic.GoldForMonster;
 		Game_Statistic.GS.Text_MoneyDonate.text = string.Format(Localization.Get("Skill_special_info_2"), DoubleToText.CheckNumber(MoneyDonate));
         // Set last so both branches start at full health from the new MaxHP.
         CurrentHP = MaxHP;
@@ -174,7 +174,7 @@ public class Enemy : MonoBehaviour
                 {
                     CurrentHP = CurrentHP - damage;
                     // HP can go below zero on the killing hit, so this ratio can be negative.
-                    HP_Slider.value = (ObscuredFloat)(float)(CurrentHP / MaxHP);
+                    HP_Slider.value = (float)(CurrentHP / MaxHP);
                     if (CurrentHP <= 0)
                     {
                         Dead();
@@ -187,7 +187,7 @@ public class Enemy : MonoBehaviour
                 else
                 {
                     CurrentShield = CurrentShield - damage;
-                    Shield_Slider.value = (ObscuredFloat)(float)(CurrentShield / MaxShield);
+                    Shield_Slider.value = (float)(CurrentShield / MaxShield);
                     // Overflow carries into health. A shield of 50 hit for 80 drops to -30, and
                     // the remaining 30 goes to HP.
                     if (CurrentShield <= 0)
@@ -258,7 +258,7 @@ public class Enemy : MonoBehaviour
         ObscuredInt multiGold;
         // Talant_13_number acts as a percent chance: 5 gives about a 5% chance of tenfold gold.
         ObscuredFloat randomMultyGold = UnityEngine.Random.Range(0.0f, 100.0f);
-        if ((float)randomMultyGold < Game_Statistic.Talant_13_number)
+        if (randomMultyGold < Game_Statistic.Talant_13_number)
         {
             multiGold = 10;
         }
@@ -267,8 +267,7 @@ public class Enemy : MonoBehaviour
             multiGold = 1;
         }
 
-        // Skill_3_effect is cast to int, so any fraction is dropped.
-        Game_Statistic.Gold = Game_Statistic.Gold + Money * (int)Game_Statistic.Skill_3_effect * multiGold;
+        Game_Statistic.Gold = Game_Statistic.Gold + Money * Game_Statistic.Skill_3_effect * multiGold;
         // Keeps CopyGold equal to Gold after every change.
         Game_Statistic.CopyGold = Game_Statistic.Gold;
         GS.Text_Gold.text = DoubleToText.CheckNumber(Game_Statistic.Gold);

@@ -177,30 +177,30 @@ public class Foxit_Buy : MonoBehaviour
             // Moves the selection marker off-screen to hide it, since y = -1000 lies outside the
             // panel.
             Game_Statistic.GS.Texture_Select_Buy_Foxit.transform.localPosition = new Vector3(0, -1000, 0);
-            switch ((int)Foxit_BuyID.Foxit_buy_count)
+            switch (Foxit_BuyID.Foxit_buy_count)
             {
                 case 200:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_1, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_1, true);
                     Game_Statistic.Bonus_1_Ads = true;
-                    ObscuredPrefs.SetBool("Bonus_1_Ads", (bool)Game_Statistic.Bonus_1_Ads);
+                    ObscuredPrefs.SetBool("Bonus_1_Ads", Game_Statistic.Bonus_1_Ads);
                     break;
                 case 500:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_2, true);
                     Game_Statistic.Bonus_Cost_Upgrade = 2;
                     Game_Statistic.Bonus_Foxits_2 = true;
-                    ObscuredPrefs.SetBool("Bonus_Foxits_2", (bool)Game_Statistic.Bonus_Foxits_2);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_2", Game_Statistic.Bonus_Foxits_2);
                     break;
                 case 1200:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_3, true);
                     Game_Statistic.Bonus_Foxits_3 = true;
-                    ObscuredPrefs.SetBool("Bonus_Foxits_3", (bool)Game_Statistic.Bonus_Foxits_3);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_3", Game_Statistic.Bonus_Foxits_3);
                     break;
                 case 2500:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_4, true);
                     Game_Statistic.Bonus_Drones_Damage_Donate = 2;
                     Game_Statistic.Bonus_Foxits_4 = true;
-                    ObscuredPrefs.SetBool("Bonus_Foxits_4", (bool)Game_Statistic.Bonus_Foxits_4);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_4", Game_Statistic.Bonus_Foxits_4);
                     foreach (Units Unit in Game_Statistic.GS.AllUnits)
                     {
                         Unit.CheckUpgradeDamage();
@@ -211,20 +211,20 @@ public class Foxit_Buy : MonoBehaviour
                     Game_Statistic.Bonus_Cost_Special_Skill = 2;
                     // Once Clamp Attack is owned, the skill 1 cost label is hidden, so the halved
                     // price is only written while it is still for sale.
-                    if (!(bool)Game_Statistic.Activate_Clamp_Attack)
+                    if (!Game_Statistic.Activate_Clamp_Attack)
                     {
                         Game_Statistic.GS.Text_Cost_SpecialSkill_1.GetComponent<UILabel>().text = 25 + "";
                     }
                     Game_Statistic.GS.Text_Cost_SpecialSkill_2.GetComponent<UILabel>().text = 50 + "";
                     Game_Statistic.GS.Text_Cost_SpecialSkill_4.GetComponent<UILabel>().text = 25 + "";
                     Game_Statistic.Bonus_Foxits_5 = true;
-                    ObscuredPrefs.SetBool("Bonus_Foxits_5", (bool)Game_Statistic.Bonus_Foxits_5);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_5", Game_Statistic.Bonus_Foxits_5);
                     break;
                 case 14000:
                     Game_Statistic.Bonus_Drones_Damage_Donate = 2;
                     Game_Statistic.Bonus_Cost_Upgrade = 2;
                     Game_Statistic.Bonus_Cost_Special_Skill = 2;
-                    if (!(bool)Game_Statistic.Activate_Clamp_Attack)
+                    if (!Game_Statistic.Activate_Clamp_Attack)
                     {
                         Game_Statistic.GS.Text_Cost_SpecialSkill_1.GetComponent<UILabel>().text = 25 + "";
                     }
@@ -236,12 +236,12 @@ public class Foxit_Buy : MonoBehaviour
                     Game_Statistic.Bonus_Foxits_4 = true;
                     Game_Statistic.Bonus_Foxits_5 = true;
                     Game_Statistic.Bonus_Foxits_6 = true;
-                    ObscuredPrefs.SetBool("Bonus_1_Ads", (bool)Game_Statistic.Bonus_1_Ads);
-                    ObscuredPrefs.SetBool("Bonus_Foxits_2", (bool)Game_Statistic.Bonus_Foxits_2);
-                    ObscuredPrefs.SetBool("Bonus_Foxits_3", (bool)Game_Statistic.Bonus_Foxits_3);
-                    ObscuredPrefs.SetBool("Bonus_Foxits_4", (bool)Game_Statistic.Bonus_Foxits_4);
-                    ObscuredPrefs.SetBool("Bonus_Foxits_5", (bool)Game_Statistic.Bonus_Foxits_5);
-                    ObscuredPrefs.SetBool("Bonus_Foxits_6", (bool)Game_Statistic.Bonus_Foxits_6);
+                    ObscuredPrefs.SetBool("Bonus_1_Ads", Game_Statistic.Bonus_1_Ads);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_2", Game_Statistic.Bonus_Foxits_2);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_3", Game_Statistic.Bonus_Foxits_3);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_4", Game_Statistic.Bonus_Foxits_4);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_5", Game_Statistic.Bonus_Foxits_5);
+                    ObscuredPrefs.SetBool("Bonus_Foxits_6", Game_Statistic.Bonus_Foxits_6);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_1, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_2, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_3, true);
@@ -256,10 +256,10 @@ public class Foxit_Buy : MonoBehaviour
 
             // Owning tiers 1 to 5 separately also grants tier 6, the same as buying the 14000
             // pack.
-            if ((bool)Game_Statistic.Bonus_1_Ads && (bool)Game_Statistic.Bonus_Foxits_2 && (bool)Game_Statistic.Bonus_Foxits_3 && (bool)Game_Statistic.Bonus_Foxits_4 && (bool)Game_Statistic.Bonus_Foxits_5)
+            if (Game_Statistic.Bonus_1_Ads && Game_Statistic.Bonus_Foxits_2 && Game_Statistic.Bonus_Foxits_3 && Game_Statistic.Bonus_Foxits_4 && Game_Statistic.Bonus_Foxits_5)
             {
                 Game_Statistic.Bonus_Foxits_6 = true;
-                ObscuredPrefs.SetBool("Bonus_Foxits_6", (bool)Game_Statistic.Bonus_Foxits_6);
+                ObscuredPrefs.SetBool("Bonus_Foxits_6", Game_Statistic.Bonus_Foxits_6);
                 NGUITools.SetActive(Game_Statistic.GS.Icon_Bonus_Fox_6, false);
             }
 
@@ -277,7 +277,7 @@ public class Foxit_Buy : MonoBehaviour
             {
                 Game_Statistic.Foxit += Foxit_BuyID.Foxit_buy_count;
             }
-            ObscuredPrefs.SetInt("Foxit", (int)Game_Statistic.Foxit);
+            ObscuredPrefs.SetInt("Foxit", Game_Statistic.Foxit);
             Game_Statistic.GS.TextFoxit();
             Foxit_BuyID.Block = false;
             Game_Statistic.GS.CheckAvailableBuyForFoxit();
@@ -288,13 +288,13 @@ public class Foxit_Buy : MonoBehaviour
             Game_Statistic.GS.Texture_Select_Buy_Mineral.transform.localPosition = new Vector3(0, -1000, 0);
             // Pack 1 grants the same Bonus_1_Ads as the 200-foxit tier. The two stores share that
             // flag.
-            switch ((int)Mineral_BuyID.Mineral_buy_count)
+            switch (Mineral_BuyID.Mineral_buy_count)
             {
                 case 1:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Fox_1, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_1, true);
                     Game_Statistic.Bonus_1_Ads = true;
-                    ObscuredPrefs.SetBool("Bonus_1_Ads", (bool)Game_Statistic.Bonus_1_Ads);
+                    ObscuredPrefs.SetBool("Bonus_1_Ads", Game_Statistic.Bonus_1_Ads);
                     break;
                 case 2:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_2, true);
@@ -302,36 +302,36 @@ public class Foxit_Buy : MonoBehaviour
                     // so another part of the program has to reapply it after a restart.
                     Screen.sleepTimeout = SleepTimeout.NeverSleep;
                     Game_Statistic.Bonus_Mineral_2 = true;
-                    ObscuredPrefs.SetBool("Bonus_Mineral_2", (bool)Game_Statistic.Bonus_Mineral_2);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_2", Game_Statistic.Bonus_Mineral_2);
                     break;
                 case 3:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_3, true);
                     Game_Statistic.Bonus_Mineral_3 = true;
-                    ObscuredPrefs.SetBool("Bonus_Mineral_3", (bool)Game_Statistic.Bonus_Mineral_3);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_3", Game_Statistic.Bonus_Mineral_3);
                     break;
                 case 4:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_4, true);
                     Game_Statistic.Bonus_Click_Damage_Donate = 2;
                     Game_Statistic.GS.CheckDPS();
                     Game_Statistic.Bonus_Mineral_4 = true;
-                    ObscuredPrefs.SetBool("Bonus_Mineral_4", (bool)Game_Statistic.Bonus_Mineral_4);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_4", Game_Statistic.Bonus_Mineral_4);
                     break;
                 case 5:
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_5, true);
                     Game_Statistic.Activate_Clamp_Attack = true;
-                    ObscuredPrefs.SetBool("Activate_Clamp_Attack", (bool)Game_Statistic.Activate_Clamp_Attack);
+                    ObscuredPrefs.SetBool("Activate_Clamp_Attack", Game_Statistic.Activate_Clamp_Attack);
                     Game_Statistic.GS.Text_timer_Clamp_Attack.transform.parent.GetComponent<UISprite>().color = Color.yellow;
                     Game_Statistic.GS.Text_timer_Clamp_Attack.text = "";
                     NGUITools.SetActive(Game_Statistic.GS.Text_Cost_SpecialSkill_1, false);
                     Game_Statistic.Bonus_Mineral_5 = true;
-                    ObscuredPrefs.SetBool("Bonus_Mineral_5", (bool)Game_Statistic.Bonus_Mineral_5);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_5", Game_Statistic.Bonus_Mineral_5);
                     break;
                 case 6:
                     Game_Statistic.Bonus_Click_Damage_Donate = 2;
                     Game_Statistic.GS.CheckDPS();
                     Screen.sleepTimeout = SleepTimeout.NeverSleep;
                     Game_Statistic.Activate_Clamp_Attack = true;
-                    ObscuredPrefs.SetBool("Activate_Clamp_Attack", (bool)Game_Statistic.Activate_Clamp_Attack);
+                    ObscuredPrefs.SetBool("Activate_Clamp_Attack", Game_Statistic.Activate_Clamp_Attack);
                     Game_Statistic.GS.Text_timer_Clamp_Attack.transform.parent.GetComponent<UISprite>().color = Color.yellow;
                     Game_Statistic.GS.Text_timer_Clamp_Attack.text = "";
                     NGUITools.SetActive(Game_Statistic.GS.Text_Cost_SpecialSkill_1, false);
@@ -342,12 +342,12 @@ public class Foxit_Buy : MonoBehaviour
                     Game_Statistic.Bonus_Mineral_5 = true;
                     Game_Statistic.Bonus_Mineral_6 = true;
 
-                    ObscuredPrefs.SetBool("Bonus_1_Ads", (bool)Game_Statistic.Bonus_1_Ads);
-                    ObscuredPrefs.SetBool("Bonus_Mineral_2", (bool)Game_Statistic.Bonus_Mineral_2);
-                    ObscuredPrefs.SetBool("Bonus_Mineral_3", (bool)Game_Statistic.Bonus_Mineral_3);
-                    ObscuredPrefs.SetBool("Bonus_Mineral_4", (bool)Game_Statistic.Bonus_Mineral_4);
-                    ObscuredPrefs.SetBool("Bonus_Mineral_5", (bool)Game_Statistic.Bonus_Mineral_5);
-                    ObscuredPrefs.SetBool("Bonus_Mineral_6", (bool)Game_Statistic.Bonus_Mineral_6);
+                    ObscuredPrefs.SetBool("Bonus_1_Ads", Game_Statistic.Bonus_1_Ads);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_2", Game_Statistic.Bonus_Mineral_2);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_3", Game_Statistic.Bonus_Mineral_3);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_4", Game_Statistic.Bonus_Mineral_4);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_5", Game_Statistic.Bonus_Mineral_5);
+                    ObscuredPrefs.SetBool("Bonus_Mineral_6", Game_Statistic.Bonus_Mineral_6);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_1, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_2, true);
                     NGUITools.SetActive(Game_Statistic.GS.Galka_Min_3, true);
@@ -358,10 +358,10 @@ public class Foxit_Buy : MonoBehaviour
             }
 
             // Owning mineral tiers 1 to 5 separately also grants tier 6.
-            if ((bool)Game_Statistic.Bonus_1_Ads && (bool)Game_Statistic.Bonus_Mineral_2 && (bool)Game_Statistic.Bonus_Mineral_3 && (bool)Game_Statistic.Bonus_Mineral_4 && (bool)Game_Statistic.Bonus_Mineral_5)
+            if (Game_Statistic.Bonus_1_Ads && Game_Statistic.Bonus_Mineral_2 && Game_Statistic.Bonus_Mineral_3 && Game_Statistic.Bonus_Mineral_4 && Game_Statistic.Bonus_Mineral_5)
             {
                 Game_Statistic.Bonus_Mineral_6 = true;
-                ObscuredPrefs.SetBool("Bonus_Mineral_6", (bool)Game_Statistic.Bonus_Mineral_6);
+                ObscuredPrefs.SetBool("Bonus_Mineral_6", Game_Statistic.Bonus_Mineral_6);
                 NGUITools.SetActive(Game_Statistic.GS.Icon_Bonus_Mineral_6, false);
             }
 
@@ -374,8 +374,8 @@ public class Foxit_Buy : MonoBehaviour
                 Game_Statistic.Stat_Value_Collected_Mineral += AddMineral(2) * 2;
                 // Overflow clamp: when the sum wraps past int.MaxValue it becomes negative, and it
                 // is reset to 2147483646.
-                if ((int)Game_Statistic.Stat_Value_Collected_Mineral < -1) Game_Statistic.Stat_Value_Collected_Mineral = 2147483646;
-                ObscuredPrefs.SetInt("Stat_Value_Collected_Mineral", (int)Game_Statistic.Stat_Value_Collected_Mineral);
+                if (Game_Statistic.Stat_Value_Collected_Mineral < -1) Game_Statistic.Stat_Value_Collected_Mineral = 2147483646;
+                ObscuredPrefs.SetInt("Stat_Value_Collected_Mineral", Game_Statistic.Stat_Value_Collected_Mineral);
                 firstTimeBuyMinerals = false;
                 ObscuredPrefs.SetBool("firstTimeBuyMinerals", false);
                 NGUITools.SetActive(Text_FirstBuyMinerals.gameObject, false);
@@ -384,15 +384,15 @@ public class Foxit_Buy : MonoBehaviour
             {
                 Game_Statistic.Mineral += AddMineral(1);
                 Game_Statistic.Stat_Value_Collected_Mineral += AddMineral(1);
-                if ((int)Game_Statistic.Stat_Value_Collected_Mineral < -1) Game_Statistic.Stat_Value_Collected_Mineral = 2147483646;
-                ObscuredPrefs.SetInt("Stat_Value_Collected_Mineral", (int)Game_Statistic.Stat_Value_Collected_Mineral);
+                if (Game_Statistic.Stat_Value_Collected_Mineral < -1) Game_Statistic.Stat_Value_Collected_Mineral = 2147483646;
+                ObscuredPrefs.SetInt("Stat_Value_Collected_Mineral", Game_Statistic.Stat_Value_Collected_Mineral);
             }
             // The same wraparound clamp as for the collected statistic, applied to the spendable
             // balance before it is displayed and saved.
-            if ((int)Game_Statistic.Mineral < -1) Game_Statistic.Mineral = 2147483646;
+            if (Game_Statistic.Mineral < -1) Game_Statistic.Mineral = 2147483646;
             Game_Statistic.GS.Text_Mineral_Talants.text = Game_Statistic.GS.Text_Mineral_Talants.text = Game_Statistic.GS.Text_Mineral_root_talant.text = Game_Statistic.GS.Text_Mineral_BuyPanel.text = string.Format("{0:#,###0}", Game_Statistic.Mineral);
 
-            ObscuredPrefs.SetInt("Mineral", (int)Game_Statistic.Mineral);
+            ObscuredPrefs.SetInt("Mineral", Game_Statistic.Mineral);
             Mineral_BuyID.Block = false;
             Game_Statistic.GS.CheckMineralBuyText();
             Game_Statistic.GS.StatText();
@@ -412,7 +412,7 @@ public class Foxit_Buy : MonoBehaviour
     /// </summary>
     public int AddMineral(int value)
     {
-        switch ((int)Mineral_BuyID.Mineral_buy_count)
+        switch (Mineral_BuyID.Mineral_buy_count)
         {
             case 1:
                 value = Game_Statistic.ValueBuyMineral_1;
@@ -448,7 +448,7 @@ public class Foxit_Buy : MonoBehaviour
             case "error_wrong_hash":
                 break;
             case "error_request_fail":
-                if ((bool)fastrepeatpurchase)
+                if (fastrepeatpurchase)
                 {
                     fastrepeatpurchase = false;
                 }

@@ -47,10 +47,10 @@ public class Foxit_BuyID : MonoBehaviour
 			NGUITools.SetActive(Button_buy, false);
 		}
 		
-		switch((int)buy_crystal_count)
+		switch(buy_crystal_count)
 		{
 			case 200:
-				if((bool)Game_Statistic.Bonus_1_Ads)
+				if(Game_Statistic.Bonus_1_Ads)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_1");
 				}
@@ -61,7 +61,7 @@ public class Foxit_BuyID : MonoBehaviour
 			break;
 			
 			case 500:
-				if((bool)Game_Statistic.Bonus_Foxits_2)
+				if(Game_Statistic.Bonus_Foxits_2)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_2");
 				}
@@ -72,7 +72,7 @@ public class Foxit_BuyID : MonoBehaviour
 			break;
 			
 			case 1200:
-				if((bool)Game_Statistic.Bonus_Foxits_3)
+				if(Game_Statistic.Bonus_Foxits_3)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_3");
 				}
@@ -83,7 +83,7 @@ public class Foxit_BuyID : MonoBehaviour
 			break;
 			
 			case 2500:
-				if((bool)Game_Statistic.Bonus_Foxits_4)
+				if(Game_Statistic.Bonus_Foxits_4)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_4");
 				}
@@ -94,7 +94,7 @@ public class Foxit_BuyID : MonoBehaviour
 			break;
 			
 			case 6500:
-				if((bool)Game_Statistic.Bonus_Foxits_5)
+				if(Game_Statistic.Bonus_Foxits_5)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_5");
 				}
@@ -105,7 +105,7 @@ public class Foxit_BuyID : MonoBehaviour
 			break;
 			
 			case 14000:
-				if((bool)Game_Statistic.Bonus_Foxits_6)
+				if(Game_Statistic.Bonus_Foxits_6)
 				{
 					Game_Statistic.GS.Text_Info_Bonus_Foxits.text = Localization.Get("Info_Donate_Fox_6");
 				}

@@ -744,7 +744,7 @@ public class Game_Statistic : MonoBehaviour
 
 		// Talant_16_number is a float and is truncated into the kill goal. Example: 10.7 gives 10.
 		// A fresh save therefore needs 10 kills.
-		NeedMonsterKill = (int)(float)Talant_16_number;
+		NeedMonsterKill = (int)Talant_16_number;
 		
 		Text_NeedKill.text = CurrentMonsterKill + " / " + NeedMonsterKill;
 
@@ -767,7 +767,7 @@ public class Game_Statistic : MonoBehaviour
 		Text_HaveTalants.text 		= string.Format(Localization.Get("stat_HaveTalants"), HaveTalants);
 		// Talant_Bonus_Damage is a multiplier shown as an extra percentage. Example: 1.25 shows as
 		// 25.
-		Text_TalantBonusDamage.text = string.Format(Localization.Get("bonus_damage_talant"),  System.Math.Round((double)Talant_Bonus_Damage * 100) - 100);
+		Text_TalantBonusDamage.text = string.Format(Localization.Get("bonus_damage_talant"),  System.Math.Round(Talant_Bonus_Damage * 100) - 100);
 		
 		Stat_Clicks.text 			= string.Format(Localization.Get("stat_click"), string.Format("{0:#,###0}", Stat_Value_Click));
 		Stat_ShipKills.text 		= string.Format(Localization.Get("stat_ShipKills"), string.Format("{0:#,###0}", Stat_Value_ShipKills));
@@ -1057,11 +1057,11 @@ public class Game_Statistic : MonoBehaviour
 			// same frame. Code that adds Gold must therefore also set CopyGold = Gold in the same
 			// step, as ActivateMoney, MeteorReward and NewWorld do. Otherwise the gain is thrown
 			// away on the next Update.
-			if((double)Gold > (double)CopyGold)
+			if(Gold > CopyGold)
 			{
 				Gold = CopyGold;
 			}
-			else if((double)CopyGold > (double)Gold)
+			else if(CopyGold > Gold)
 			{
 				CopyGold = Gold;
 			}
@@ -1074,7 +1074,7 @@ public class Game_Statistic : MonoBehaviour
 			// The reset cost adds up each skill's remaining cooldown divided by its own divisor,
 			// then rounds up. Example: skill 1 with 600 s left and skill 2 with 900 s left give
 			// 600/40 + 900/45 = 15 + 20 = 35.
-			costResetTimeSkills = (int)System.Math.Ceiling(((float)Current_Timer_Skill_1 / 40) + ((float)Current_Timer_Skill_2 / 45) + ((float)Current_Timer_Skill_3 / 48) + ((float)Current_Timer_Skill_4 / 60) + ((float)Current_Timer_Skill_5 / 68.5f) + ((float)Current_Timer_Skill_6 / 90));
+			costResetTimeSkills = (int)System.Math.Ceiling((Current_Timer_Skill_1 / 40) + (Current_Timer_Skill_2 / 45) + (Current_Timer_Skill_3 / 48) + (Current_Timer_Skill_4 / 60) + (Current_Timer_Skill_5 / 68.5f) + (Current_Timer_Skill_6 / 90));
 			// Cooldown timers can end a frame slightly below zero, so the sum can be negative. It
 			// is clamped to 0 here so a free reset is never offered.
 			if(costResetTimeSkills <= 0)
@@ -1145,7 +1145,7 @@ public class Game_Statistic : MonoBehaviour
 		//timer show banner
 		Timer_ShowBanner += Time.deltaTime;
 		//Timer of show meteor
-		if((float)TimerShowMeteor < 0)
+		if(TimerShowMeteor < 0)
 		{
 			// Meteors appear only after 5 completed locations. The timer restarts either way,
 			// keeping the 50 s or 100 s interval. A meteor that is not destroyed is removed after
@@ -1170,10 +1170,10 @@ public class Game_Statistic : MonoBehaviour
 		//Timer of clamp attack
 		if(Activate_Clamp_Attack == true && Bonus_Mineral_5 == false)
 		{
-			if((float)timer_Clamp_Attack > 0)
+			if(timer_Clamp_Attack > 0)
 			{
 				timer_Clamp_Attack -= Time.deltaTime;
-				Text_timer_Clamp_Attack.text = ((int)((float)timer_Clamp_Attack / 60) + ":" + (string.Format("{0:#00}", ((int)(float)timer_Clamp_Attack % 60))));
+				Text_timer_Clamp_Attack.text = ((int)(timer_Clamp_Attack / 60) + ":" + (string.Format("{0:#00}", ((int)timer_Clamp_Attack % 60))));
 			}
 			else
 			{
@@ -1187,31 +1187,31 @@ public class Game_Statistic : MonoBehaviour
 			}
 		}
 		//Timer of auto save
-		if((float)Timer_Save < 0)
+		if(Timer_Save < 0)
 		{
 			// Save resets Timer_Save to 2, so progress is written about every 2 seconds.
 			Save();
 		}
 		//Timer of time in game - acsh
-		if((float)Timer_Time < 0)
+		if(Timer_Time < 0)
 		{
 			if(Tab.numberCurrentTab == 4)
 			{
 				// The time is split into days, hours modulo 24, minutes modulo 60 and seconds
 				// modulo 60. Example: 90061 s gives 1 day, 01:01:01.
-				Time_Hour_Current = (int)((double)Stat_Value_Time_in_Game / 3600);				
-				Time_Hour_Current = (int)Time_Hour_Current % 24;
+				Time_Hour_Current = (int)(Stat_Value_Time_in_Game / 3600);				
+				Time_Hour_Current = Time_Hour_Current % 24;
 				if(Time_Hour_Current >= 24)
 				{
 					Time_Hour_Current = 0;
 				}
-				Time_Min_Current = (int)((double)Stat_Value_Time_in_Game / 60);
-				Time_Min_Current = (int)Time_Min_Current % 60;
+				Time_Min_Current = (int)(Stat_Value_Time_in_Game / 60);
+				Time_Min_Current = Time_Min_Current % 60;
 				if(Time_Min_Current >= 60)
 				{
 					Time_Min_Current = 0;
 				}
-				Time_Sec_Current = (int)((double)Stat_Value_Time_in_Game % 60);
+				Time_Sec_Current = (int)(Stat_Value_Time_in_Game % 60);
 				if(Time_Sec_Current >= 60)
 				{
 					Time_Sec_Current = 0;
@@ -1219,11 +1219,11 @@ public class Game_Statistic : MonoBehaviour
 
 				// The day field appears only from 86400 s on and the hour field only from 3600 s
 				// on.
-				if((double)Stat_Value_Time_in_Game >= 86400)
+				if(Stat_Value_Time_in_Game >= 86400)
 				{
-					Stat_Time_in_Game.text  = Localization.Get("stat_Time_Current") + string.Format("{0:#00}", (int)((double)Stat_Value_Time_in_Game/86400)) + ":" + string.Format("{0:#00}",Time_Hour_Current) + ":" + string.Format("{0:#00}",Time_Min_Current) + ":" + string.Format("{0:#00}",Time_Sec_Current) ;
+					Stat_Time_in_Game.text  = Localization.Get("stat_Time_Current") + string.Format("{0:#00}", (int)(Stat_Value_Time_in_Game/86400)) + ":" + string.Format("{0:#00}",Time_Hour_Current) + ":" + string.Format("{0:#00}",Time_Min_Current) + ":" + string.Format("{0:#00}",Time_Sec_Current) ;
 				}
-				else if((double)Stat_Value_Time_in_Game >= 3600)
+				else if(Stat_Value_Time_in_Game >= 3600)
 				{
 					Stat_Time_in_Game.text  = Localization.Get("stat_Time_Current") + string.Format("{0:#00}",Time_Hour_Current) + ":" + string.Format("{0:#00}",Time_Min_Current) + ":" + string.Format("{0:#00}",Time_Sec_Current) ;
 				}
@@ -1232,30 +1232,30 @@ public class Game_Statistic : MonoBehaviour
 					Stat_Time_in_Game.text  = Localization.Get("stat_Time_Current") + string.Format("{0:#00}",Time_Min_Current) + ":" + string.Format("{0:#00}",Time_Sec_Current) ;
 				}
 
-				Time_Hour_Total = (int)((double)Stat_Value_Total_Time_In_Game / 3600);
-				Time_Hour_Total = (int)Time_Hour_Total % 24;
+				Time_Hour_Total = (int)(Stat_Value_Total_Time_In_Game / 3600);
+				Time_Hour_Total = Time_Hour_Total % 24;
 				if(Time_Hour_Total >= 24)
 				{
 					Time_Hour_Total = 0;
 				}
-				Time_Min_Total = (int)((double)Stat_Value_Total_Time_In_Game / 60);
-				Time_Min_Total = (int)Time_Min_Total % 60;
+				Time_Min_Total = (int)(Stat_Value_Total_Time_In_Game / 60);
+				Time_Min_Total = Time_Min_Total % 60;
 				if(Time_Min_Total >= 60)
 				{
 					Time_Min_Total = 0;
 				}
 
-				Time_Sec_Total = (int)((double)Stat_Value_Total_Time_In_Game % 60);
+				Time_Sec_Total = (int)(Stat_Value_Total_Time_In_Game % 60);
 				if(Time_Sec_Total >= 60)
 				{
 					Time_Sec_Total = 0;
 				}
 
-				if((double)Stat_Value_Total_Time_In_Game >= 86400)
+				if(Stat_Value_Total_Time_In_Game >= 86400)
 				{
-					Stat_Total_Time_In_Game.text  = Localization.Get("stat_Time_Total") + string.Format("{0:#00}", (int)((double)Stat_Value_Total_Time_In_Game/86400)) + ":" + string.Format("{0:#00}",Time_Hour_Total) + ":" + string.Format("{0:#00}",Time_Min_Total) + ":" + string.Format("{0:#00}", Time_Sec_Total) ;
+					Stat_Total_Time_In_Game.text  = Localization.Get("stat_Time_Total") + string.Format("{0:#00}", (int)(Stat_Value_Total_Time_In_Game/86400)) + ":" + string.Format("{0:#00}",Time_Hour_Total) + ":" + string.Format("{0:#00}",Time_Min_Total) + ":" + string.Format("{0:#00}", Time_Sec_Total) ;
 				}
-				else if((double)Stat_Value_Total_Time_In_Game >= 3600)
+				else if(Stat_Value_Total_Time_In_Game >= 3600)
 				{
 					Stat_Total_Time_In_Game.text  = Localization.Get("stat_Time_Total") + string.Format("{0:#00}",Time_Hour_Total) + ":" + string.Format("{0:#00}",Time_Min_Total) + ":" + string.Format("{0:#00}", Time_Sec_Total);
 				}
@@ -1318,11 +1318,11 @@ public class Game_Statistic : MonoBehaviour
 				{
 					if(timerBossActive == true)
 					{
-						Enemy.CurrentEnemy.Damage((double)Enemy.CurrentEnemy.MaxShield*((float)Skill_5_effect * 0.01f));
+						Enemy.CurrentEnemy.Damage(Enemy.CurrentEnemy.MaxShield*(Skill_5_effect * 0.01f));
 					}
 					else 
 					{
-						Enemy.CurrentEnemy.Damage((double)Enemy.CurrentEnemy.MaxHP*((float)Skill_5_effect * 0.01f));
+						Enemy.CurrentEnemy.Damage(Enemy.CurrentEnemy.MaxHP*(Skill_5_effect * 0.01f));
 					}
 				}
 
@@ -1354,7 +1354,7 @@ public class Game_Statistic : MonoBehaviour
 			if(Timer_ImmediateDestruction > 0)
 			{
 				Timer_ImmediateDestruction -= Time.deltaTime;
-				Text_ImmediateDestruction.text = string.Empty + (int)(float)Timer_ImmediateDestruction;
+				Text_ImmediateDestruction.text = string.Empty + (int)Timer_ImmediateDestruction;
 			}
 			else
 			{
@@ -1371,7 +1371,7 @@ public class Game_Statistic : MonoBehaviour
 			if(Timer_MoneyDonate > 0)
 			{
 				Timer_MoneyDonate -= Time.deltaTime;
-				Text_MoneyWaitDonate.text = string.Empty + (int)(float)Timer_MoneyDonate;
+				Text_MoneyWaitDonate.text = string.Empty + (int)Timer_MoneyDonate;
 			}
 			else
 			{
@@ -1390,7 +1390,7 @@ public class Game_Statistic : MonoBehaviour
 	/// </summary>
 	public void CheckMineralBuyText()
 	{
-		double value = (int)Stat_Value_Collected_Mineral;
+		double value = Stat_Value_Collected_Mineral;
 		ValueBuyMineral_1 = (int)System.Math.Ceiling((100 + value/60) * 0.5);
 		ValueBuyMineral_2 = (int)System.Math.Ceiling((100 + value/60) * 1.5);
 		ValueBuyMineral_3 = (int)System.Math.Ceiling((100 + value/60) * 4);
@@ -1446,7 +1446,7 @@ public class Game_Statistic : MonoBehaviour
 		{
 			// The integer overload of Random.Range excludes the upper bound, so every index is
 			// valid. AllEnemy must not be empty.
-			Enemy.CurrentEnemy = AllEnemy[(int)Random.Range(0, AllEnemy.Length)].GetComponent<Enemy>();
+			Enemy.CurrentEnemy = AllEnemy[Random.Range(0, AllEnemy.Length)].GetComponent<Enemy>();
 			Enemy.CurrentEnemy.SelectEnemy(false);
 		}
 		Enemy.CurrentEnemy.gameObject.SetActive(true);		
@@ -1472,7 +1472,7 @@ public class Game_Statistic : MonoBehaviour
 			// The boss counts as beaten only while its timer is running and its HP is at or below
 			// zero. Any other call with the kill goal reached is handled as a first arrival at the
 			// boss.
-			if(timerBossActive == true && (double)Enemy.CurrentEnemy.CurrentHP <= 0)
+			if(timerBossActive == true && Enemy.CurrentEnemy.CurrentHP <= 0)
 			{
 				if(BossGrade < 5)
 				{
@@ -1538,7 +1538,7 @@ public class Game_Statistic : MonoBehaviour
 				}
 				CheckSkillOpen();
 
-				NeedMonsterKill = (int)(float)Talant_16_number;
+				NeedMonsterKill = (int)Talant_16_number;
 				Text_NeedKill.text = CurrentMonsterKill + " / " + NeedMonsterKill;
 				if(Button_FromBoss.activeSelf == true)
 				{
@@ -1740,7 +1740,7 @@ public class Game_Statistic : MonoBehaviour
 			// level k + 100.
 			if(LocationComplete >= 100)
 			{
-				Earned_Lvl_Mineral = (int)(double)EnemyStat.Mineral[LocationComplete - 100];
+				Earned_Lvl_Mineral = (int)EnemyStat.Mineral[LocationComplete - 100];
 			}
 			else
 			{
@@ -1901,7 +1901,7 @@ public class Game_Statistic : MonoBehaviour
 		{
 			
 			positionTalants[0].talant = CloseTalants[Random.Range(0, CloseTalants.Count)];
-			ObscuredPrefs.SetInt("position_number_1", (int)positionTalants[0].talant.number - 1);
+			ObscuredPrefs.SetInt("position_number_1", positionTalants[0].talant.number - 1);
 			positionTalants[0].Texture_Talant.spriteName = positionTalants[0].talant.Icon_Talant.spriteName;
 			positionTalants[0].Texture_Talant.MarkAsChanged();
 		}
@@ -1913,7 +1913,7 @@ public class Game_Statistic : MonoBehaviour
 			{
 				positionTalants[1].talant = CloseTalants[Random.Range(0, CloseTalants.Count)];
 			}
-			ObscuredPrefs.SetInt("position_number_2", (int)positionTalants[1].talant.number - 1);
+			ObscuredPrefs.SetInt("position_number_2", positionTalants[1].talant.number - 1);
 			positionTalants[1].Texture_Talant.spriteName = positionTalants[1].talant.Icon_Talant.spriteName;
 			positionTalants[1].Texture_Talant.MarkAsChanged();
 		}
@@ -1928,7 +1928,7 @@ public class Game_Statistic : MonoBehaviour
 			{
 				positionTalants[2].talant = CloseTalants[Random.Range(0, CloseTalants.Count)];
 			}
-			ObscuredPrefs.SetInt("position_number_3", (int)positionTalants[2].talant.number - 1);
+			ObscuredPrefs.SetInt("position_number_3", positionTalants[2].talant.number - 1);
 			positionTalants[2].Texture_Talant.spriteName = positionTalants[2].talant.Icon_Talant.spriteName;
 			positionTalants[2].Texture_Talant.MarkAsChanged();
 		}
@@ -1943,7 +1943,7 @@ public class Game_Statistic : MonoBehaviour
 			{
 				positionTalants[3].talant = CloseTalants[Random.Range(0, CloseTalants.Count)];
 			}
-			ObscuredPrefs.SetInt("position_number_4", (int)positionTalants[3].talant.number - 1);
+			ObscuredPrefs.SetInt("position_number_4", positionTalants[3].talant.number - 1);
 			positionTalants[3].Texture_Talant.spriteName = positionTalants[3].talant.Icon_Talant.spriteName;
 			positionTalants[3].Texture_Talant.MarkAsChanged();
 		}

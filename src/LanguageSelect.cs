@@ -79,9 +79,8 @@ public class LanguageSelect : MonoBehaviour {
 		
 		foreach (Talant ta in Game_Statistic.GS.OpenTalants) {
 			ta.Text_Info();
-			// Each term is truncated to int first: basic 10, level 3, 5 per level gives 10 + (3 -
-			// 1) * 5 = 20.
-			ta.Text_ToAllDamageBonus.text = string.Format(Localization.Get("ToAllDamage"), (int) ta.BasicBonusDamage+(((int) ta.Level - 1) * (int) ta.DamagePerLevel));
+			// Basic 10, level 3 and 5 per level give 10 + (3 - 1) * 5 = 20.
+			ta.Text_ToAllDamageBonus.text = string.Format(Localization.Get("ToAllDamage"), ta.BasicBonusDamage+((ta.Level - 1) * ta.DamagePerLevel));
 		}
 		
 		Hero.hero.Text_Hero_Level.text = Localization.Get("lvl")+string.Format("{0:#,###0}", Hero.Level);

@@ -56,7 +56,7 @@ public class LaserShot : MonoBehaviour {
 				// skill 2 (rnd < 30), so the outcomes are linked: with crit chance 10, every crit
 				// also passes the skill 2 check.
 				float rnd = Random.Range (0f, 100f);
-				if (rnd <= Game_Statistic.ChanceCrit + (int) Game_Statistic.Skill_4_effect + Game_Statistic.Talant_12_number) {
+				if (rnd <= Game_Statistic.ChanceCrit + Game_Statistic.Skill_4_effect + Game_Statistic.Talant_12_number) {
 				
 					// Color and width are only reassigned when the setting is on and the color
 					// differs.
@@ -68,9 +68,9 @@ public class LaserShot : MonoBehaviour {
 					if (Game_Statistic.timerBossActive) {
 						if (Game_Statistic.Skill_Active_2 && rnd < 30f) {
 							// Example: 100 click × 2 boss × 3 crit × 1 talent × 2 skill = 1200
-							// damage. Skill_2_effect is truncated to int.
-							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * (int) Game_Statistic.Skill_2_effect);
-							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * (int) Game_Statistic.Skill_2_effect);
+							// damage.
+							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * Game_Statistic.Skill_2_effect);
+							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * Game_Statistic.Skill_2_effect);
 						}
 						else {
 							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number);
@@ -79,8 +79,8 @@ public class LaserShot : MonoBehaviour {
 					}
 					else {
 						if (Game_Statistic.Skill_Active_2 && rnd < 30f) {
-							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * (int) Game_Statistic.Skill_2_effect);
-							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * (int) Game_Statistic.Skill_2_effect);
+							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * Game_Statistic.Skill_2_effect);
+							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number * Game_Statistic.Skill_2_effect);
 						}
 						else {
 							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.CritDamage * Game_Statistic.Talant_1_number);
@@ -97,8 +97,8 @@ public class LaserShot : MonoBehaviour {
 					
 					if (Game_Statistic.timerBossActive) {
 						if (Game_Statistic.Skill_Active_2 && rnd < 30f) {
-							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * (int) Game_Statistic.Skill_2_effect);
-							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * (int) Game_Statistic.Skill_2_effect);
+							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.Skill_2_effect);
+							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss * Game_Statistic.Skill_2_effect);
 						}
 						else {
 							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.BonusDamageToBoss);
@@ -107,8 +107,8 @@ public class LaserShot : MonoBehaviour {
 					}
 					else {
 						if (Game_Statistic.Skill_Active_2 && rnd < 30f) {
-							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * (int) Game_Statistic.Skill_2_effect);
-							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * (int) Game_Statistic.Skill_2_effect);
+							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick * Game_Statistic.Skill_2_effect);
+							Text_Anim.text = DoubleToText.CheckNumber(Game_Statistic.TotalDamageClick * Game_Statistic.Skill_2_effect);
 						}
 						else {
 							Enemy.CurrentEnemy.Damage(Game_Statistic.TotalDamageClick);

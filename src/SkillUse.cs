@@ -67,7 +67,7 @@ public class SkillUse : MonoBehaviour {
             GetComponent<Collider>().enabled = false;
             // The click damage is multiplied by the whole strength number and then floored; a
             // strength of 20 gives 20 times the click damage.
-            Enemy.CurrentEnemy.Damage((Math.Floor(Game_Statistic.TotalDamageClick * ((int)(basicPercent + levelSkill * percentPerLevel))))); // наносим урон по проценту
+            Enemy.CurrentEnemy.Damage((Math.Floor(Game_Statistic.TotalDamageClick * (basicPercent + levelSkill * percentPerLevel)))); // наносим урон по проценту
         }
     }
     public void UseSkill_2()
@@ -119,11 +119,11 @@ public class SkillUse : MonoBehaviour {
         // otherwise. An effect of 20 on 1000 HP deals 200.
         if(Game_Statistic.timerBossActive)
         {
-            Enemy.CurrentEnemy.Damage(((double)Enemy.CurrentEnemy.MaxShield * ((float)Game_Statistic.Skill_5_effect * 0.01f)));
+            Enemy.CurrentEnemy.Damage((Enemy.CurrentEnemy.MaxShield * (Game_Statistic.Skill_5_effect * 0.01f)));
         }
         else
         {
-            Enemy.CurrentEnemy.Damage(((double)Enemy.CurrentEnemy.MaxHP * ((float)Game_Statistic.Skill_5_effect * 0.01f)));
+            Enemy.CurrentEnemy.Damage((Enemy.CurrentEnemy.MaxHP * (Game_Statistic.Skill_5_effect * 0.01f)));
         }
     }
     public void UseSkill_6()

@@ -48,8 +48,8 @@ public class Tab : MonoBehaviour {
 		if(CurrentTab != InsideTab){
 			if(Game_Statistic.Bonus_1_Ads == false){
 				value_click++;
-				if(((float)Game_Statistic.Timer_ShowBanner >= 60f && value_click >= 15) || 
-				   ((float)Game_Statistic.Timer_ShowBanner >= 300 && value_click >= 5)){
+				if((Game_Statistic.Timer_ShowBanner >= 60f && value_click >= 15) || 
+				   (Game_Statistic.Timer_ShowBanner >= 300 && value_click >= 5)){
 					value_click = 0;
 					Game_Statistic.Timer_ShowBanner = 0f;
 					ShowBanner();

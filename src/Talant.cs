@@ -190,7 +190,7 @@ public class Talant : MonoBehaviour
 		case 1:
 			Game_Statistic.Talant_1_number += 0.15f;
 			ObscuredPrefs.SetFloat ("Talant_1_number", Game_Statistic.Talant_1_number);
-			Game_Statistic.GS.Stat_CritDamage.text = string.Format(Localization.Get ("stat_CritDamage"), (string.Format("{0:#0.##}", Game_Statistic.CritDamage * (float)Game_Statistic.Talant_1_number)));
+			Game_Statistic.GS.Stat_CritDamage.text = string.Format(Localization.Get ("stat_CritDamage"), (string.Format("{0:#0.##}", Game_Statistic.CritDamage * Game_Statistic.Talant_1_number)));
 			break;
 		case 2:
 			break;

@@ -54,9 +54,8 @@ public class TalantBuy : MonoBehaviour {
 			ObscuredPrefs.SetInt("HaveTalants", Game_Statistic.HaveTalants);
 			Game_Statistic.GS.Text_HaveTalants.text = string.Format(Localization.Get("stat_HaveTalants"), Game_Statistic.HaveTalants);
 			
-			// The cast applies to BasicBonusDamage before scaling, so a value of 15 adds 0.15 to
-			// the multiplier.
-			Game_Statistic.Talant_Bonus_Damage += (int)talant.BasicBonusDamage*0.01f; // повышаем бонус урона от талантов
+			// A BasicBonusDamage of 15 adds 0.15 to the multiplier.
+			Game_Statistic.Talant_Bonus_Damage += talant.BasicBonusDamage*0.01f; // повышаем бонус урона от талантов
 			ObscuredPrefs.SetDouble ("Talant_Bonus_Damage",Game_Statistic.Talant_Bonus_Damage);
 			// The multiplier is shown as a percent over base, so 1.15 appears as 15.
 			Text_TalantBonusDamage.text = string.Format (Localization.Get ("bonus_damage_talant"),Math.Round (Game_Statistic.Talant_Bonus_Damage*100)-100);
