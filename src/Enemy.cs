@@ -193,10 +193,10 @@ public class Enemy : MonoBehaviour
                     if (CurrentShield <= 0)
                     {
                         NGUITools.SetActive(GS.Shield, false);
-                        ObscuredDouble temp = -CurrentShield;
+                        ObscuredDouble overflow = -CurrentShield;
                         // Zeroed before the recursive call so that call takes the health branch.
                         CurrentShield = 0;
-                        Damage(temp);
+                        Damage(overflow);
                         NGUITools.SetActive(Text_EnemyHp.gameObject, true);
                         NGUITools.SetActive(Text_EnemyShield.gameObject, false);
                     }

@@ -842,8 +842,8 @@ public class Game_Statistic : MonoBehaviour
 		// is applied only once.
 		if(Player_ID.ID_Player == 596086863)
 		{
-			bool check = ObscuredPrefs.GetBool("FreeGift_user1", false);
-			if(check == false)
+			bool giftTaken = ObscuredPrefs.GetBool("FreeGift_user1", false);
+			if(giftTaken == false)
 			{
 				Mineral += 5500;
 				ObscuredPrefs.SetInt("Mineral", Mineral);
@@ -1336,9 +1336,9 @@ public class Game_Statistic : MonoBehaviour
 		}
 		else
 		{
-			foreach (Units i in AllUnits)
+			foreach (Units unit in AllUnits)
 			{
-				i.CheckHide();
+				unit.CheckHide();
 			}	
 			if(OpenPanel == Upgrade_Unit_Panel.UP.Panel)
 			{
@@ -1416,9 +1416,9 @@ public class Game_Statistic : MonoBehaviour
 	{
 		//считается
 		DPS = 0;
-		foreach (Units i in AllUnits)
+		foreach (Units unit in AllUnits)
 		{
-			DPS += i.DPS;
+			DPS += unit.DPS;
 		}
 		// ValuePercentClick is a share of total unit DPS. Example: 2000 DPS * 0.05 = 100. It must
 		// be set before Hero.CheckClickDamage runs, because that call follows it.
@@ -2026,12 +2026,12 @@ public class Game_Statistic : MonoBehaviour
 		// Static fields keep their values across Application.LoadLevel, so the skill flags are
 		// cleared here by hand. Without this, a skill that was active or cooling down would keep
 		// running after the reload.
-		foreach(Units i in AllUnits)
+		foreach(Units unit in AllUnits)
 		{
-			ObscuredPrefs.SetInt("Level_Unit_" + i.Number, 0);
-			ObscuredPrefs.SetInt("LevelUpgrade_" + i.Number, 0);
-			ObscuredPrefs.SetDouble("UpgradeDps_" + i.Number, 1);
-			ObscuredPrefs.SetBool("hide_" + i.Number, true);
+			ObscuredPrefs.SetInt("Level_Unit_" + unit.Number, 0);
+			ObscuredPrefs.SetInt("LevelUpgrade_" + unit.Number, 0);
+			ObscuredPrefs.SetDouble("UpgradeDps_" + unit.Number, 1);
+			ObscuredPrefs.SetBool("hide_" + unit.Number, true);
 		}
 		ObscuredPrefs.Save();
 

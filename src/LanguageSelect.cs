@@ -42,11 +42,11 @@ public class LanguageSelect : MonoBehaviour {
 		Game_Statistic.GS.StatText();
 		Achievements.Selected_Ach.AchText();
 		
-		foreach (Units un in Game_Statistic.GS.AllUnits) {
-			un.CheckUpgradeDamage();
+		foreach (Units unit in Game_Statistic.GS.AllUnits) {
+			unit.CheckUpgradeDamage();
 			// "{0:#,###0}" groups thousands and always prints at least one digit: level 0 shows
 			// "0", level 12345 shows "12,345".
-			un.Text_Unit_Level.text = Localization.Get("lvl") + string.Format ("{0:#,###0}", un.Level);
+			unit.Text_Unit_Level.text = Localization.Get("lvl") + string.Format ("{0:#,###0}", unit.Level);
 		}
 		
 		if (Game_Statistic.Settings_Explosion) {
@@ -77,10 +77,10 @@ public class LanguageSelect : MonoBehaviour {
 		Game_Statistic.GS.SU_5.TextCheck();
 		Game_Statistic.GS.SU_6.TextCheck();
 		
-		foreach (Talant ta in Game_Statistic.GS.OpenTalants) {
-			ta.Text_Info();
+		foreach (Talant talant in Game_Statistic.GS.OpenTalants) {
+			talant.Text_Info();
 			// Basic 10, level 3 and 5 per level give 10 + (3 - 1) * 5 = 20.
-			ta.Text_ToAllDamageBonus.text = string.Format(Localization.Get("ToAllDamage"), ta.BasicBonusDamage+((ta.Level - 1) * ta.DamagePerLevel));
+			talant.Text_ToAllDamageBonus.text = string.Format(Localization.Get("ToAllDamage"), talant.BasicBonusDamage+((talant.Level - 1) * talant.DamagePerLevel));
 		}
 		
 		Hero.hero.Text_Hero_Level.text = Localization.Get("lvl")+string.Format("{0:#,###0}", Hero.Level);

@@ -168,9 +168,9 @@ public class Talant : MonoBehaviour
 			
 			
 			// Unit damage reads Talant_Bonus_Damage, so every unit is recomputed after it changes.
-			foreach (Units obj in Game_Statistic.GS.AllUnits)
+			foreach (Units unit in Game_Statistic.GS.AllUnits)
 			{
-				obj.CheckUpgradeDamage();
+				unit.CheckUpgradeDamage();
 			}
 			
 		}
@@ -307,9 +307,9 @@ public class Talant : MonoBehaviour
 			
 			// Unit cost labels show the base cost times this factor, so they are redrawn after it
 			// changes.
-			foreach (Units obj in GS.AllUnits)
+			foreach (Units unit in GS.AllUnits)
 			{
-				obj.Text_Cost.text = DoubleToText.CheckNumber(obj.Cost * Game_Statistic.Talant_27_number);
+				unit.Text_Cost.text = DoubleToText.CheckNumber(unit.Cost * Game_Statistic.Talant_27_number);
 			}
 			break;
 			

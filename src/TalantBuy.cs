@@ -71,7 +71,7 @@ public class TalantBuy : MonoBehaviour {
 			talant.TextAndVisible();
 			talant.TalantActivate();
 			// Every unit recalculates its damage with the new bonus.
-			foreach (Units Un in Game_Statistic.GS.AllUnits) Un.CheckUpgradeDamage();
+			foreach (Units unit in Game_Statistic.GS.AllUnits) unit.CheckUpgradeDamage();
 			
 			talant.Text_Info();
 							
