@@ -390,7 +390,7 @@ public class Foxit_Buy : MonoBehaviour
             // The same wraparound clamp as for the collected statistic, applied to the spendable
             // balance before it is displayed and saved.
             if (Game_Statistic.Mineral < -1) Game_Statistic.Mineral = 2147483646;
-            Game_Statistic.GS.Text_Mineral_Talants.text = Game_Statistic.GS.Text_Mineral_Talants.text = Game_Statistic.GS.Text_Mineral_root_talant.text = Game_Statistic.GS.Text_Mineral_BuyPanel.text = string.Format("{0:#,###0}", Game_Statistic.Mineral);
+            Game_Statistic.GS.Text_Mineral_Talants.text = Game_Statistic.GS.Text_Mineral_root_talant.text = Game_Statistic.GS.Text_Mineral_BuyPanel.text = string.Format("{0:#,###0}", Game_Statistic.Mineral);
 
             ObscuredPrefs.SetInt("Mineral", Game_Statistic.Mineral);
             Mineral_BuyID.Block = false;

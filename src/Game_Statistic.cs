@@ -775,7 +775,7 @@ public class Game_Statistic : MonoBehaviour
 		Stat_SatellitesCollect.text = string.Format(Localization.Get("stat_Satellites"), string.Format("{0:#,###0}", Stat_Value_Satellites));
 		Stat_BuyUnits.text 			= string.Format(Localization.Get("stat_BuyUnits"), string.Format("{0:#,###0}", Stat_Value_BuyUnits));
 		Stat_TotalBuyUnits.text 	= string.Format(Localization.Get("stat_BuyUnitsTotal"), string.Format("{0:#,###0}", Stat_Value_TotalBuyUnits));
-		Stat_MaxLevel.text 			= string.Empty + string.Format(Localization.Get("stat_MaxLevel"), string.Format("{0:#,###0}", MaxLevel));
+		Stat_MaxLevel.text 			= string.Format(Localization.Get("stat_MaxLevel"), string.Format("{0:#,###0}", MaxLevel));
 		Stat_Restart.text 			= string.Format(Localization.Get("stat_Restart"), string.Format("{0:#,###0}", Stat_Value_Restart));
 		Stat_MeteorDestroyed.text 	= string.Format(Localization.Get("stat_MeteorDestroy"), string.Format("{0:#,###0}", Stat_Value_Meteor));
 		// Crit chance adds Talant_12_number, while crit damage multiplies by Talant_1_number.
@@ -1275,7 +1275,7 @@ public class Game_Statistic : MonoBehaviour
 			if(timerBoss > 0)
 			{
 				timerBoss -= Time.deltaTime;
-				Text_TimerBoss.text = string.Empty + string.Format("{0:#0.0}",timerBoss);
+				Text_TimerBoss.text = string.Format("{0:#0.0}",timerBoss);
 			}
 			else
 			{
@@ -1534,7 +1534,7 @@ public class Game_Statistic : MonoBehaviour
 				{
 					MaxLevel = LocationComplete;
 					ObscuredPrefs.SetInt("MaxLevel", MaxLevel);
-					Stat_MaxLevel.text = string.Empty + string.Format(Localization.Get("stat_MaxLevel"), MaxLevel);
+					Stat_MaxLevel.text = string.Format(Localization.Get("stat_MaxLevel"), MaxLevel);
 				}
 				CheckSkillOpen();
 
@@ -1809,8 +1809,8 @@ public class Game_Statistic : MonoBehaviour
 	{
 		SaveGold = Gold.ToString();
 		SaveCopyGold = CopyGold.ToString();
-		ObscuredPrefs.SetString("Gold", string.Empty +  SaveGold);
-		ObscuredPrefs.SetString("Gold_Copy", string.Empty + SaveCopyGold);
+		ObscuredPrefs.SetString("Gold", SaveGold);
+		ObscuredPrefs.SetString("Gold_Copy", SaveCopyGold);
 
 
 
@@ -1986,8 +1986,8 @@ public class Game_Statistic : MonoBehaviour
 		ObscuredPrefs.SetInt("Stat_Value_BuyUnits", 0);
 		ObscuredPrefs.SetInt("Mineral", Mineral);
 		ObscuredPrefs.SetInt("Stat_Value_Restart", Stat_Value_Restart);
-		ObscuredPrefs.SetString("Gold", string.Empty + SaveGold);
-		ObscuredPrefs.SetString("Gold_Copy", string.Empty + SaveCopyGold);
+		ObscuredPrefs.SetString("Gold", SaveGold);
+		ObscuredPrefs.SetString("Gold_Copy", SaveCopyGold);
 		ObscuredPrefs.SetInt("CurrentLocation", 1);
 		ObscuredPrefs.SetInt("LocationComplete", 0);
 		ObscuredPrefs.SetInt("CurrentMonsterKill", 0);

@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class LanguageSelect : MonoBehaviour {
 	
-	public LanguageSelect() {}
 	public void Rus_Language() {
 		Localization.language = "Russian";
 		LanguageCheck();
