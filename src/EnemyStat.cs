@@ -59,10 +59,10 @@ public class EnemyStat : MonoBehaviour
         Money[10] = "66";
         Money[11] = "105";
         Money[12] = "169";
-        Double hp1 = 0;
+        double nextHp = 0;
         // Seeded from HP[11], not HP[12], so HP[13] = ceil(4140 × 1.57) = 6500.
         double hp = 4140;
-        double money1 = 0;
+        double nextMoney = 0;
         // Money[13] = ceil(125 × 1.57) = 197.
         double money = 125;
 
@@ -72,18 +72,18 @@ public class EnemyStat : MonoBehaviour
         {
             if (i < 154)
             {
-                hp1 = Math.Ceiling(hp * 1.57f);
-                money1 = Math.Ceiling(money * 1.57f);
+                nextHp = Math.Ceiling(hp * 1.57f);
+                nextMoney = Math.Ceiling(money * 1.57f);
             }
             else
             {
-                hp1 = Math.Ceiling(hp * 1.21f);
-                money1 = Math.Ceiling(money * 1.21f);
+                nextHp = Math.Ceiling(hp * 1.21f);
+                nextMoney = Math.Ceiling(money * 1.21f);
             }
-            hp = hp1;
-            HP[i] = hp1.ToString();
-            money = money1;
-            Money[i] = money1.ToString();
+            hp = nextHp;
+            HP[i] = nextHp.ToString();
+            money = nextMoney;
+            Money[i] = nextMoney.ToString();
         }
     }
 

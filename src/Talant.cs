@@ -147,10 +147,10 @@ public class Talant : MonoBehaviour
 			CheckCost(false);
 			TextAndVisible();
 			
-			string zFormat = string.Format("{0:#,###0}", Game_Statistic.Mineral);
-			GS.Text_Mineral_BuyPanel.text = zFormat;
-			GS.Text_Mineral_root_talant.text= zFormat;
-			GS.Text_Mineral_Talants.text = zFormat;
+			string mineralS = string.Format("{0:#,###0}", Game_Statistic.Mineral);
+			GS.Text_Mineral_BuyPanel.text = mineralS;
+			GS.Text_Mineral_root_talant.text= mineralS;
+			GS.Text_Mineral_Talants.text = mineralS;
 			
 			// Every upgrade adds DamagePerLevel percent to the shared multiplier. For example, 5
 			// adds 0.05.
